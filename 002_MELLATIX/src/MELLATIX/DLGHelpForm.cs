@@ -1,0 +1,38 @@
+namespace MELLATIX
+{
+	using System.Runtime.CompilerServices;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using System.Windows.Forms;
+
+	public partial class DLGHelpForm : Form
+	{
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.disposeComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+
+		private void disposeComponents()
+		{
+			if (this.components != null)
+			{
+				this.components.Dispose();
+			}
+		}
+	}
+}
