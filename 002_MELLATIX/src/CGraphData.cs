@@ -9,6 +9,7 @@
  * run before any export.
  */
 using solvaTra;
+using Elmerex.ELRAVO.Common;
 using System;
 using System.Diagnostics;
 using System.Drawing;

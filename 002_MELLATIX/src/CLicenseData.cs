@@ -143,4 +143,7 @@ public class CLicenseData : IDisposable {
 		this.Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+
+    public string getLimitedDateStr() { throw new NotImplementedException("2-licence-help.md"); }
+    public void checkLicenseCode(CMessage mLang) { throw new NotImplementedException("2-licence-help.md"); }
 }

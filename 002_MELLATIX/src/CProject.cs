@@ -6,6 +6,7 @@
  * apart. The project type decides whether plot values are computed in modeling mode or skipped,
  * and whether RX information is applied. Dispose releases every graph and drops the array.
  */
+using Elmerex.ELRAVO.Common;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -901,4 +902,6 @@ public class CProject : IDisposable {
 		this.Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+
+	public string isCorrectSign(CMessage mLang) { throw new NotImplementedException("6-project-files.md"); }
 }

@@ -156,4 +156,8 @@ public class ImageProcesser {
         }
         return check;
     }
+
+    public int detectBackColor(Bitmap bmp, ValueType rect, int algorithm) { throw new NotImplementedException("4-image-area-drawing.md"); }
+    public bool detectCorner(CGraphData graph, CMessage mLang, ValueType rect, int xDetectNum, int yDetectNum, bool isDetectCorner, bool inFrame) { throw new NotImplementedException("4-image-area-drawing.md"); }
+    public void decideForeBack(Bitmap bwBmp, Bitmap srcBmp, ValueType rect, decimal threshold) { throw new NotImplementedException("4-image-area-drawing.md"); }
 }

@@ -9,6 +9,7 @@
  * graphs while keeping axis ranges and constants matched by name, and convertMosfetGraph maps one
  * cloned graph back to the older names during output.
  */
+using Elmerex.ELRAVO.Common;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -776,10 +776,10 @@ namespace MELLATIX
 			setTitleText(fileName);
 			
 			
-			xDetailsButton.Enabled = (project.getProjectType() == ProjectType.BRANORIA_X);
-			addGraphButton.Enabled = (project.getProjectType() != ProjectType.MOSFET);
-			changeNameButton.Enabled = (project.getProjectType() != ProjectType.MOSFET);
-			exportAllGraphbutton.Enabled = (project.getProjectType() != ProjectType.MOSFET);
+			xDetailsButton.Enabled = (project.getProjectType() == ProjectType.X);
+			addGraphButton.Enabled = (project.getProjectType() != ProjectType.ISO7637_2);
+			changeNameButton.Enabled = (project.getProjectType() != ProjectType.ISO7637_2);
+			exportAllGraphbutton.Enabled = (project.getProjectType() != ProjectType.ISO7637_2);
 			setVisibleCheck();
 			setOutputOption();
 			

@@ -14,15 +14,6 @@ namespace MELLATIX
 {
 	public partial class MainForm : Form
 	{
-		[DllImport("user32.dll")]
-		private static extern IntPtr GetDC(IntPtr hWnd);
-
-		[DllImport("gdi32.dll")]
-		private static extern int GetDeviceCaps(IntPtr hdc, int index);
-
-		[DllImport("user32.dll")]
-		private static extern int ReleaseDC(IntPtr hWnd, IntPtr hdc);
-
 		private void ShowPictBtn_Click(object sender, EventArgs e)
 		{
 			this.openFileDialog.FileName = "";
@@ -331,7 +322,7 @@ namespace MELLATIX
 		private void initPlotListView()
 		{
 			int pointNum = 0;
-			if (this.project.getProjectType() == ProjectType.Pulse)
+			if (this.project.getProjectType() == ProjectType.ISO7637_2)
 			{
 				switch (this.graphData.mPulseType)
 				{
@@ -570,7 +561,11 @@ namespace MELLATIX
 			this.axisCheckBox.Enabled = this.licenseData.isEnabledDev();
 			this.axisCheckBox.Visible = this.licenseData.isEnabledDev();
 			this.axisCheckBox.Checked = this.licenseData.isDevelop();
-			this.setMenuItemEnabled(MainForm.Status.nonImage);
+			if (this.licenseData.isEnabledDev())
+			{
+				this.setDebugLogForm();
+			}
+			this.setMenuItemEnabled((int)MainForm.Status.nonImage);
 			this.openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			this.userSetting.createVendorList(this.messageLang);
 			Thread.Sleep(1000);

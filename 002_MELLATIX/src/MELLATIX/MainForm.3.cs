@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
-using NSGraphAssoc;
 
-using MDTXlsConverter;
 using System.Collections;
 
 namespace MELLATIX
@@ -377,7 +375,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 				backBmp = new System.Drawing.Bitmap(graphData.mBmp, graphData.mBmp.Width, graphData.mBmp.Height);
 				setAdjustRect(graphData.mFrameRect);
 				detectBackColor();
-				if(project.getProjectType()!=ProjectType.ISO)
+				if(project.getProjectType()!=ProjectType.ISO7637_2)
 					detectCorner(false, false);
                 setInitControl();
 			}
@@ -417,7 +415,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			chartTypeCmbBox.SelectedIndex = graphData.mChartType;
             showChartTypePanel();
 
-			if (project.getProjectType() == ProjectType.ISO)
+			if (project.getProjectType() == ProjectType.ISO7637_2)
 			{
 				setAllTraceButtonEnable(false);
                 loadISOPramsToComponent();
@@ -443,13 +441,13 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
            
 			for(i = 0;i < graphData.getTraceCount();i++){
                 traceListBox.Items.Add(i + 1);
-				if (project.getProjectType() == ProjectType.ISO)
+				if (project.getProjectType() == ProjectType.ISO7637_2)
 				{
 					graphData.calcPulsePointValue(i);
 				}
 				else
 				{
-					graphData.calcPlotPointValue(i, project.getProjectType() == ProjectType.BJT);
+					graphData.calcPlotPointValue(i, project.getProjectType() == ProjectType.X);
 				}
 			}
 
@@ -476,7 +474,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
         }
 		private void  addGraphButton_Click(System.Object sender, System.EventArgs e)
 		{
-		    if(project.getProjectType() == ProjectType.BJT)
+		    if(project.getProjectType() == ProjectType.X)
 			{
 				DLGXGraphSelectForm f = new DLGXGraphSelectForm(project.getDeviceName(), rxGenerator.getRXGraphList(project.getDeviceName(), false));
 				f.ShowDialog();
@@ -588,7 +586,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 				
 				selectIndex = graphListView.SelectedItems[0].Index;
 				
-				if(project.getProjectType() == ProjectType.BJT)
+				if(project.getProjectType() == ProjectType.X)
 				{
 					DLGXGraphNameForm nameChg = new DLGXGraphNameForm(project.getGraphData(selectIndex).name, project.getDeviceName(), rxGenerator.getRXGraphList(project.getDeviceName(), false));
 					nameChg.ShowDialog();
@@ -736,7 +734,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			
 			project.setCurrentID(-1); // 初期化
             
-			setPlotMoveUIVisible(project.getProjectType() != ProjectType.ISO);
+			setPlotMoveUIVisible(project.getProjectType() != ProjectType.ISO7637_2);
             
 			Debug.WriteLine(project.getProjectTypeStr());
 		}
@@ -773,7 +771,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			
 			if (typeComboBox.Text.Equals("ELRAVO-X"))
 			{
-				project.changeProjectType(ProjectType.BJT);
+				project.changeProjectType(ProjectType.X);
 				project.changeDeviceName(deviceComboBox.Text);
 				if (deviceComboBox.Items.Count < 1)
 				{
@@ -893,11 +891,11 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 
                 if (typeComboBox.Text.Equals("ELRAVO-G"))
                 {
-                    project.changeProjectType(ProjectType.Bipolar);
+                    project.changeProjectType(ProjectType.G);
                 }
                 else if (typeComboBox.Text.Equals("Modeling"))
                 {
-                    project.changeProjectType(ProjectType.Modeling);
+                    project.changeProjectType(ProjectType.MODELING);
                 }
 				addGraphButton.Enabled = true;
 				deleteGraphButton.Enabled = true;
@@ -921,7 +919,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			}
             
 			// ■名前変更ボタン
-			changeNameButton.Enabled = project.getProjectType() != ProjectType.ISO;
+			changeNameButton.Enabled = project.getProjectType() != ProjectType.ISO7637_2;
 			
 			// ■MOSFETタブのCheck
             setMOSFETExportMenuEnable();

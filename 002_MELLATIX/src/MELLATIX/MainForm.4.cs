@@ -1,19 +1,12 @@
-using jp.rode.RdmGraphLib;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.Cryptography;
-using jp.co.rode;
-using jp.co.rode.rurudenR.control;
-using jp.co.rode.RuruDenR;
-using jp.co.rode.rurudenR;
 using System.IO;
-using jp.co.rode.rurudenR.dialog;
 using System.ComponentModel;
 using System.Management;
-using compBinKun;
 
 namespace MELLATIX
 {
@@ -236,7 +229,7 @@ namespace MELLATIX
             double xZero = graph.mXZero;
             double yZero;
             yZero = graph.mYZero;
-            if (project.getProjectType() == ProjectType.ISO7637)
+            if (project.getProjectType() == ProjectType.ISO7637_2)
             {
                 graph.calcPulsePointValue();
                 graph.calcISOTrace();
@@ -249,7 +242,7 @@ namespace MELLATIX
             {
                 exportXls(saveFileDialog.FileName);
             }
-            if (project.getProjectType() == ProjectType.ISO7637)
+            if (project.getProjectType() == ProjectType.ISO7637_2)
             {
                 graph.mYZero = xZero;
                 graph.mYFull = yZero;
@@ -875,7 +868,7 @@ namespace MELLATIX
             bool correctScale = isCorrectScale();
             if (graphData.mPlotPoints.Length > 0)
             {
-                if (project.getProjectType() == ProjectType.ISO7637)
+                if (project.getProjectType() == ProjectType.ISO7637_2)
                 {
                     if (correctScale)
                     {
@@ -896,7 +889,7 @@ namespace MELLATIX
         }
         private bool recalcAllPlot()
         {
-            if (project.getProjectType() == ProjectType.ISO7637)
+            if (project.getProjectType() == ProjectType.ISO7637_2)
             {
                 return true;
             }

@@ -453,7 +453,7 @@ namespace MELLATIX
         private int getPlotPointNum()
         {
             int num = 0;
-            if (project.getProjectType() != ProjectType.ProjectType_Iso7637)
+            if (project.getProjectType() != ProjectType.ISO7637_2)
             {
                 int chartType = graphData.mChartType;
                 if (chartType == 0)
@@ -941,7 +941,7 @@ namespace MELLATIX
 
         private void showChartTypePanel()
         {
-            if (project.getProjectType() == ProjectType.ProjectType_Iso7637)
+            if (project.getProjectType() == ProjectType.ISO7637_2)
             {
                 linearPanel.Visible = false;
                 listPanel.Visible = false;

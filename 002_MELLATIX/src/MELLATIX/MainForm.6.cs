@@ -471,7 +471,7 @@ namespace MELLATIX
 				exportButton.Enabled = false;
 				openCheckBox.Enabled = false;
 				chartCheckBox.Enabled = false;
-			} else if (licenseData.isTrialOnly() && project.getProjectType()==ProjectType.Parallel) {
+			} else if (licenseData.isTrialOnly() && project.getProjectType()==ProjectType.ISO7637_2) {
 				//試用版では利用できません
 				info = info + messageLang.getString("TraM0018_trialiso") + Environment.NewLine;
 				exportButton.Enabled = false;
@@ -630,7 +630,7 @@ namespace MELLATIX
 						changeAppStatus(MainForm.Status.adjustArea);
 					}
 					changeMenuBar(1);
-					setGraphAreaUIEnable((project.getProjectType()==ProjectType.Parallel)==false);
+					setGraphAreaUIEnable((project.getProjectType()==ProjectType.ISO7637_2)==false);
 					//対数目盛り数入力欄変更
 					if (graphData.mXLog) {
 						decadePtTextBox.Enabled = true;
@@ -645,7 +645,7 @@ namespace MELLATIX
 					//---- トレースが選択された時---- 
 				} else if (controlTab.SelectedIndex == 2) {
 					/*制御パネルの有効化制御*/
-					xLinearCheckBox.Enabled=(project.getProjectType()==ProjectType.JBox);
+					xLinearCheckBox.Enabled=(project.getProjectType()==ProjectType.X);
 					xLinearCheckBox.Checked=graphData.isXLinear;
 					CGraphData gdata;
 					gdata = graphData;
@@ -665,7 +665,7 @@ namespace MELLATIX
 						changeAppStatus(MainForm.Status.waitTrace);
 					} else {
 						/*メニューバーの変更*/
-						if (project.getProjectType()==ProjectType.Parallel) {
+						if (project.getProjectType()==ProjectType.ISO7637_2) {
 							setAllTraceButtonEnable(false);
 							cancelTraceButton.Enabled = false;
 							chartTypeCmbBox.Enabled = false;
@@ -724,7 +724,7 @@ namespace MELLATIX
 				} else if (controlTab.SelectedIndex == 3) {
 					/*最初のテキストボックスを選択*/
 					/*メニューバーの変更*/
-					outputDataPanel.Enabled=(project.getProjectType()!=ProjectType.JBox);
+					outputDataPanel.Enabled=(project.getProjectType()!=ProjectType.X);
 					checkInputInfo();
 					changeAppStatus(MainForm.Status.editNumDef);
 					graphData.focusedTraceNo = 0;

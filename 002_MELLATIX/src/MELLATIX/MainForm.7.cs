@@ -89,7 +89,7 @@ namespace MELLATIX
                 this.openCheckBox.Checked);
 
             //固定値
-            if (this.project.getProjectType() == ProjectType.XDISCRETE) {
+            if (this.project.getProjectType() == ProjectType.X) {
                 // Constant values live in the controls until saved. They are written back to a
                 // graph only when exactly one graph is selected, so with zero or several selected
                 // nothing is copied here.
@@ -100,7 +100,7 @@ namespace MELLATIX
             }
 
             //グラフの表示範囲
-            if (this.project.getProjectType() == ProjectType.XDISCRETE) {
+            if (this.project.getProjectType() == ProjectType.X) {
                 // Axis range fields are copied as raw text without parsing, so whatever the boxes
                 // hold is what gets saved.
                 this.graphData.mXRangeMin = xRangeMinTextBox.Text;
@@ -146,7 +146,7 @@ namespace MELLATIX
             if (this.saveFileDialog.ShowDialog() != DialogResult.Cancel) {
 
                 //固定値
-                if ((this.project.getProjectType() == ProjectType.XDISCRETE) && (selIndex != -1)) {
+                if ((this.project.getProjectType() == ProjectType.X) && (selIndex != -1)) {
                     this.saveConstValFromCompornent(selIndex);
                 }
                 // saveRDGraph receives -1 for the all-graphs case. It also receives -1 when a
@@ -191,7 +191,7 @@ namespace MELLATIX
         private void setMOSFETExportMenuEnable()
         {
             bool isEnable = false;
-            if ((this.project.getProjectType() == ProjectType.XDISCRETE) &&
+            if ((this.project.getProjectType() == ProjectType.X) &&
                     (this.project.getDeviceName().Equals("MOSFET2"))) {
                 isEnable = true;
             }
@@ -582,7 +582,7 @@ namespace MELLATIX
             // an XDiscrete license, graphData, an entry for the new device in deviceComboBox, and
             // the user's consent to replace the current project. If any check fails, nothing
             // happens.
-            if ((this.project.getProjectType() == ProjectType.XDISCRETE) &&
+            if ((this.project.getProjectType() == ProjectType.X) &&
                     (this.project.getDeviceName().Equals(oldDeviceName))) {
                 if (this.licenseData.isXDiscrete()) {
 

@@ -20,8 +20,6 @@ namespace MELLATIX
         Bitmap backBmp;
         Bitmap scaledBmp;
 
-        private System.ComponentModel.IContainer components;
-
         private System.Windows.Forms.PictureBox pictGraph;
         private System.Windows.Forms.TabControl controlTab;
         private System.Windows.Forms.TabPage graphPage;
@@ -70,7 +68,9 @@ namespace MELLATIX
             messageLang = new CMessage();
             System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CurrentCulture;
             userSetting = new UserSetting();
-            if (userSetting.readLang(messageLang))
+            bool isLangRead = userSetting.readLang(messageLang);
+            userSetting.readBackColorAlgorithm(messageLang);
+            if (isLangRead)
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(userSetting.lang);
             }
@@ -83,24 +83,29 @@ namespace MELLATIX
             preReleaseVersionNumber = "";
         }
 
-        protected override void Dispose( bool disposing )
+        private void disposeComponents()
         {
-            if( disposing )
+            if (components != null) 
             {
-                if (components != null) 
-                {
-                    components.Dispose();
-                }
-
-                messageLang?.Dispose();
-                project?.Dispose();
-                rxGenerator?.Dispose();
-                (userSetting as IDisposable)?.Dispose();
-                graphData?.Dispose();
-                (imgProc as IDisposable)?.Dispose();
-                licenseData?.Dispose();
+                components.Dispose();
             }
-            base.Dispose( disposing );
+
+            messageLang?.Dispose();
+            // graphData is normally one of the project's graphs, which project.Dispose already released
+            bool isProjectGraph = false;
+            for (int i = 0; project != null && i < project.getGraphCount(); i++)
+            {
+                isProjectGraph |= project.getGraphData(i) == graphData;
+            }
+            project?.Dispose();
+            rxGenerator?.Dispose();
+            (userSetting as IDisposable)?.Dispose();
+            if (!isProjectGraph)
+            {
+                graphData?.Dispose();
+            }
+            (imgProc as IDisposable)?.Dispose();
+            licenseData?.Dispose();
         }
 
         private System.Windows.Forms.Panel pnlView;
@@ -175,7 +180,20 @@ namespace MELLATIX
         private System.Windows.Forms.Button cancelAdjustButton;
         private System.Windows.Forms.Button decideGraphAreaButton;
 
-        private ValueType[] threePoints;
+        private ThreePointInfo[] threePoints;
+
+        // One point of the three-point graph area; Array.Clear leaves a slot unset.
+        private struct ThreePointInfo
+        {
+            public Point point;
+            public bool isSet;
+
+            public ThreePointInfo(Point p)
+            {
+                point = p;
+                isSet = true;
+            }
+        }
         private float nowAngle = 0;
 
         private System.Windows.Forms.Label recomNumPntLabel;
@@ -577,19 +595,6 @@ namespace MELLATIX
         private int currentTabIndex = 0;
         private int oldPreviewIndex;
 
-        enum Status
-        {
-            //None : RDS画像を読み込んでいない
-            //Tracing : 抽出中
-            //Finish : 抽出が終了後、まだシミュレーションしていない
-            //Simulating : シミュレーション中
-            //SimulatingFinish : シミュレーション完了
-            None = 0,
-            Tracing = 1,
-            Finish = 2,
-            Simulating = 3,
-            SimulatingFinish = 4
-        }
         #endregion
 
         #region projectView
