@@ -511,7 +511,9 @@ namespace MELLATIX
                 }
 
                 // Location and size are captured before ApplyResources and written back after it,
-                // so the reload changes text but not the current layout.
+                // so the reload changes text but not the current layout. A menu strip keeps the height
+                // it sizes itself to: on Mono, writing it back after the item texts changed adds the
+                // strip's padding on every switch.
                 bool tempEnabled = ctrl.Enabled;
                 int tempLeft = ctrl.Left;
                 int tempTop = ctrl.Top;
@@ -523,7 +525,7 @@ namespace MELLATIX
                 ctrl.Left = tempLeft;
                 ctrl.Top = tempTop;
                 ctrl.Width = tempWidth;
-                ctrl.Height = tempHeight;
+                if (!ctrl.GetType().Equals(typeof(MenuStrip))) ctrl.Height = tempHeight;
 
                 // Children are processed before Enabled is restored, so the whole subtree is
                 // translated first.
