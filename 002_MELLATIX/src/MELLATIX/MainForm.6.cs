@@ -983,8 +983,6 @@ namespace MELLATIX
 				RectangleF re2 = e.Bounds;
 				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
 			}
-			if (g != null)
-				g.Dispose();
 		}
 
 	}
