@@ -1,18 +1,47 @@
 using System;
 using System.IO;
-using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
+using MELLATIX;
 using Xunit;
 
 public class StartTests
 {
     [Fact]
-    public void CMessageAnswersKeyWithEnglishText()
+    public void StartRunsUnlicensedAndFinishAsksBeforeQuitting()
     {
-        System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
+        TestWindow.Messages.Clear();
+        MainForm mainForm = TestWindow.Start();
+        Assert.Contains(TestWindow.Messages, m => m.StartsWith("License file not found."));
+        Assert.False(((CLicenseData)TestWindow.Get(mainForm, "licenseData")).isEnabledApp());
+        Assert.Empty(((ComboBox)TestWindow.Get(mainForm, "typeComboBox")).Items);
+
+        TestWindow.Answer = DialogResult.Cancel;
+        TestWindow.Call(mainForm, "finishMenuItem_Click", mainForm, EventArgs.Empty);
+        Application.DoEvents();
+        Assert.True(mainForm.Visible);
+
+        TestWindow.Answer = DialogResult.OK;
+        TestWindow.Messages.Clear();
+        TestWindow.Call(mainForm, "finishMenuItem_Click", mainForm, EventArgs.Empty);
+        Application.DoEvents();
+        Assert.True(mainForm.IsDisposed);
+        Assert.Equal(new[] { "Quit the application?" }, TestWindow.Messages);
+    }
+
+    [Fact]
+    public void ElravoCfgIsReadIntoDevicesAndGraphs()
+    {
+        string cfg = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "elravo.cfg");
         using (CMessage message = new CMessage())
         {
-            Assert.Equal("File not found.", message.getString("TraE0002_nonfile"));
-            Assert.Equal("NoSuchKey", message.getString("NoSuchKey"));
+            RXGenerator generator = new RXGenerator(cfg, message);
+            string[] devices = generator.getRXDeviceList();
+            Assert.True(Array.IndexOf(devices, "MOSFET") < Array.IndexOf(devices, "MOSFET2"));
+            Assert.Contains("DIODE (not Protecting)", devices);
+            Assert.Contains("IdVg", generator.getRXGraphList("MOSFET", false));
+            Assert.Equal(new[] { "IdVgsTemp", "IdVdsVgs" }, generator.getRXGraphList("MOSFET2", true));
+            Assert.Equal("IdVg", generator.getRXGraphInfo("MOSFET", "IdVg").getGraphName());
         }
     }
 
@@ -26,5 +55,33 @@ public class StartTests
             Assert.Equal("LANG=en-US\nX=1\n", FileManager.readFile(path, message));
         }
         File.Delete(path);
+    }
+
+    [Fact]
+    public void UserSettingSavesAndReadsLanguageAndBackColorAlgorithm()
+    {
+        using (CMessage message = new CMessage())
+        {
+            UserSetting setting = new UserSetting { lang = "ja-JP", backColorAlgorithm = 2 };
+            setting.save(message);
+            UserSetting read = new UserSetting();
+            Assert.True(read.readLang(message));
+            Assert.True(read.readBackColorAlgorithm(message));
+            Assert.Equal("ja-JP", read.lang);
+            Assert.Equal(2, read.backColorAlgorithm);
+            setting.lang = "en-US";
+            setting.save(message);
+        }
+    }
+
+    [Fact]
+    public void CMessageAnswersKeyWithEnglishText()
+    {
+        System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
+        using (CMessage message = new CMessage())
+        {
+            Assert.Equal("File not found.", message.getString("TraE0002_nonfile"));
+            Assert.Equal("NoSuchKey", message.getString("NoSuchKey"));
+        }
     }
 }
