@@ -144,6 +144,52 @@ public class CLicenseData : IDisposable {
 		GC.SuppressFinalize(this);
 	}
 
-    public string getLimitedDateStr() { throw new NotImplementedException("2-licence-help.md"); }
-    public void checkLicenseCode(CMessage mLang) { throw new NotImplementedException("2-licence-help.md"); }
+	public String getLimitedDateStr() {
+		// The constructor stores an unset date, not null: that reads as no date at all.
+		if (this.limitedDate == null || (DateTime)this.limitedDate == new DateTime()) {
+			return "";
+		}
+		return ((DateTime)this.limitedDate).ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public void checkLicenseCode(CMessage mLang) {
+		// Reads and decrypts the license file; the flags are set only when the license is in its
+		// period and, if node locked, this machine has the locked network address.
+		String text = this.readLicenseFile(mLang);
+		if (text == "") {
+			return;
+		}
+		using (solvaTra.CLicenseCodeCpp code = new solvaTra.CLicenseCodeCpp()) {
+			if (!code.readEncryptedTextCpp(text)) {
+				return;
+			}
+			this.serialID = code.serial;
+			this.securityID = code.nodeLockID ?? "";
+			this.licenseVersion = code.version;
+			this.limitedDate = code.endDate;
+			DateTime today = DateTime.Today;
+			if ((DateTime)code.startDate > DateTime.Now || (code.endDate != null && (DateTime)code.endDate < today)) {
+				return;
+			}
+			if (this.securityID != "" && !this.haveNodeLockID(this.securityID)) {
+				return;
+			}
+			this.enabledApp = code.getApplicationFlagCpp(0);
+			this.developmode = code.getApplicationFlagCpp(1);
+			this.xLegacyMode = code.getApplicationFlagCpp(2);
+			this.xDiscreteMode = code.getApplicationFlagCpp(3);
+			this.officialmode = code.getApplicationFlagCpp(4);
+			this.trialmode = code.getApplicationFlagCpp(5);
+		}
+	}
+
+	private Boolean haveNodeLockID(String nodeLockID) {
+		String id = nodeLockID.Replace(":", "").Replace("-", "").ToUpper();
+		foreach (System.Net.NetworkInformation.NetworkInterface nic in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()) {
+			if (id != "" && nic.GetPhysicalAddress().ToString() == id) {
+				return true;
+			}
+		}
+		return false;
+	}
 }
