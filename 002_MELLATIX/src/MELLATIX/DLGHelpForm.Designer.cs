@@ -118,7 +118,8 @@ namespace MELLATIX
         private void homepageLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			this.homepageLinkLabel.LinkVisited = true;
-			Process.Start(this.homepageLinkLabel.Text);
+			// Mono's Process.Start does not hand a URL on to the desktop (Win32Exception); xdg-open opens it.
+			Process.Start("xdg-open", this.homepageLinkLabel.Text);
 		}
 
 		private void InitializeComponent()
