@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Stand-in for the vendor's news page (cgi-bin/mellatix-topic-m/newtopic.php) that the Info dialog
 # (DLGHelpForm.getWebInfo) reads. Serves <body>...</body> in Shift_JIS from news.txt beside this file,
-# or news.ja-JP.txt for ?lang=ja-JP. It listens on 127.0.0.1 (port: first argument, default 8780) and
+# or news.ja-JP.txt for ?lang=ja-JP ('#' lines left out). It listens on 127.0.0.1 (port: first argument, default 8780) and
 # the program reaches it as its proxy: http_proxy=http://127.0.0.1:8780/
 import os, sys
 from http.server import BaseHTTPRequestHandler, HTTPServer
@@ -14,7 +14,7 @@ class News(BaseHTTPRequestHandler):
             return self.send_error(404)
         name = "news.ja-JP.txt" if parse_qs(url.query).get("lang") == ["ja-JP"] else "news.txt"
         with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), name), encoding="utf-8") as f:
-            text = f.read().replace("\r\n", "\n").replace("\n", "\r\n")
+            text = "".join(line for line in f if not line.startswith("#")).replace("\n", "\r\n")
         page = ("<html><body>" + text + "</body></html>").encode("shift_jis")
         self.send_response(200)
         self.send_header("Content-Type", "text/html; charset=Shift_JIS")
