@@ -512,10 +512,12 @@ namespace MELLATIX
 
 		private void originalRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
+			if (((RadioButton)sender).Checked && !changingGraph && scaledBmp != null) drawGraph(true);
 		}
 
 		private void bwRadioButton_CheckedChanged(object sender, EventArgs e)
 		{
+			if (((RadioButton)sender).Checked && !changingGraph && scaledBmp != null) drawGraph(true);
 		}
 
 		//**************************************************
