@@ -1035,7 +1035,7 @@ public partial class CGraphData : IDisposable
 	{
 		if (pixel < minPixel)
 		{
-			return calcUnit(unit, sign * zeroVal);
+			return calcUnit(unit, sign * (isReverse ? fullVal : zeroVal));
 		}
 		if (pixel > maxPixel)
 		{
