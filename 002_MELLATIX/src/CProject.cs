@@ -903,5 +903,50 @@ public class CProject : IDisposable {
 		GC.SuppressFinalize(this);
 	}
 
-	public string isCorrectSign(CMessage mLang) { throw new NotImplementedException("6-project-files.md"); }
+	/// <summary>
+	/// Checks the signs of an X project's axis ranges, sweep 2 values and constants against the
+	/// sign specs of each graph's settings-file rows through checkSign. Returns "" when all agree
+	/// (and for every other project type), else the warning followed by one line per wrong sign.
+	/// </summary>
+	public unsafe String isCorrectSign(CMessage mLang) {
+		if (this.projectType != ProjectType.X) {
+			return "";
+		}
+		Boolean isN = !this.rxPolarity.StartsWith("P");
+		Boolean failed = false;
+		String lines = "";
+		foreach (CGraphData graph in this.graphics) {
+			RXGraphInfo info = graph.rxInfo;
+			String[][] input = info.getInput();
+			String[][] output = info.getOutput();
+			String[][] constant = info.getConstant();
+			if (input.Length > 0) {
+				lines += this.checkSign(graph, input[0], info, -1, isN, Math.Min(graph.mXZero, graph.mXFull), Math.Max(graph.mXZero, graph.mXFull), graph.name + " " + input[0][0], graph.mXLog, &failed);
+			}
+			if (input.Length > 1) {
+				double min = double.MaxValue;
+				double max = double.MinValue;
+				for (int i = 0; i < graph.getTraceCount() && i < graph.mSweep2TextBox.Length; i++) {
+					double val = 0.0;
+					if (double.TryParse(graph.mSweep2TextBox[i].Text, out val) || graph.convertPrefixToRealVal(graph.mSweep2TextBox[i].Text, &val)) {
+						min = Math.Min(min, val);
+						max = Math.Max(max, val);
+					}
+				}
+				if (min <= max) {
+					lines += this.checkSign(graph, input[1], info, -1, isN, min, max, graph.name + " " + input[1][0], false, &failed);
+				}
+			}
+			if (output.Length > 0) {
+				lines += this.checkSign(graph, output[0], info, -1, isN, Math.Min(graph.mYZero, graph.mYFull), Math.Max(graph.mYZero, graph.mYFull), graph.name + " " + output[0][0], graph.mYLog, &failed);
+			}
+			for (int i = 0; i < constant.Length; i++) {
+				lines += this.checkSign(graph, constant[i], info, i, isN, 0.0, 0.0, graph.name + " " + constant[i][0], false, &failed);
+			}
+		}
+		if (failed) {
+			return mLang.getString("TraW0006_sign") + lines;
+		}
+		return "";
+	}
 }

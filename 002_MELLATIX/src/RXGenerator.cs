@@ -1044,7 +1044,9 @@ public class RXGenerator : IDisposable
         }
 
         // デバイスの変更
+        String polarity = project.getRXPolarity();
         project.changeDeviceName(newDeviceName);
+        project.setRXPolarity(polarity);
 
         // 各グラフに対する変更処理
 

@@ -672,6 +672,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 
                     // リスト上の移動先に待避していたグラフを入れる
                     project.setGraphData(newGraphId, g);
+                    giveEventHandlerToSweep2();
 
                     // movingGraphOrderを使って再描画を抑制
                     movingGraphOrder = true;
@@ -704,6 +705,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
                 graphListView.Items[itemCount].SubItems.Add(project.getGraphData(itemCount).name);
 				//上書き
 				project.setGraphData(itemCount, project.getGraphData(selectIndex).getClone());
+				giveEventHandlerToSweep2();
 				
                 // リスト上の選択をセット
                 // movingGraphOrderを使って再描画を抑制

@@ -302,6 +302,7 @@ namespace MELLATIX
 
                     for (int i = 0; i < project.getGraphCount(); i++)
                     {
+                        if (project.getGraphImage(i) == null) continue;
                         int order = project.getGraphOrder(i);
                         string fileName = project.getGraphName(i);
                         if (order > 1)

@@ -618,6 +618,7 @@ namespace MELLATIX
                                 this.loadConstValFromGraphData(selIndex);
                             }
                             this.redrawGraphList();
+                            this.setMOSFETExportMenuEnable();
 
                             //再表示
                             string showStr = this.messageLang.getString("TraM0031_mostomos2success") + Environment.NewLine
