@@ -11,6 +11,7 @@
 using solvaTra;
 using Elmerex.ELRAVO.Common;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -1282,8 +1283,116 @@ public partial class CGraphData : IDisposable
 		return true;
 	}
 
+	/// <summary>
+	/// Reads simulation data in the device-model text that the RDM export writes: every
+	/// BEGIN_DB…END_DB block becomes sub trace k in block order, its Y values go to
+	/// mSubPlotValuesY[k] and the line through its rows, in image pixels, to mSubTraces[k] (-1 = no
+	/// data). Columns and signs are read back as getRXdb writes them. Returns false, leaving the
+	/// sub traces as they were, when the text holds no block or a row that is not numbers.
+	/// </summary>
 	public bool loadSimData(string textSrc)
 	{
+		List<List<double[]>> blocks = new List<List<double[]>>();
+		List<double[]> block = null;
+		bool isNmos = false;
+		foreach (string rawLine in (textSrc ?? "").Split('\n'))
+		{
+			string line = rawLine.Trim();
+			if (line.StartsWith("POLARITY"))
+			{
+				isNmos = line.EndsWith("NMOS");
+			}
+			else if (line.Equals("BEGIN_DB") || line.Equals("END_DB"))
+			{
+				if ((block == null) != line.Equals("BEGIN_DB"))
+				{
+					return false;
+				}
+				if (block != null)
+				{
+					blocks.Add(block);
+				}
+				block = (block == null) ? new List<double[]>() : null;
+			}
+			else if (block != null && line.Length > 0 && !line.StartsWith("#") && !line.StartsWith("VAR"))
+			{
+				string[] cells = line.Split(new char[] { '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				double[] row = new double[cells.Length];
+				for (int i = 0; i < cells.Length; i++)
+				{
+					if (!double.TryParse(cells[i], out row[i]))
+					{
+						return false;
+					}
+				}
+				if (row.Length < 2)
+				{
+					return false;
+				}
+				block.Add(row);
+			}
+		}
+		if (block != null || blocks.Count == 0)
+		{
+			return false;
+		}
+		bool isIdrVd = rxInfo != null && (rxInfo.getGraphName().Equals("IdrVdTemp") || rxInfo.getGraphName().Equals("IdrVdVg"));
+		Bitmap bmp = (mBmpBW != null) ? mBmpBW : mBmp;
+		int width = (bmp != null) ? bmp.Width : 0;
+		mSubTraces = new int[blocks.Count][];
+		mSubPlotValuesY = new double[blocks.Count][];
+		for (int k = 0; k < blocks.Count; k++)
+		{
+			mSubTraces[k] = new int[width];
+			for (int c = 0; c < width; c++)
+			{
+				mSubTraces[k][c] = -1;
+			}
+			mSubPlotValuesY[k] = new double[blocks[k].Count];
+			double prevX = double.NaN;
+			double prevY = double.NaN;
+			for (int i = 0; i < blocks[k].Count; i++)
+			{
+				// Gate-charge rows are time, igg, charge, voltage, constant.
+				double[] row = blocks[k][i];
+				double x = (row.Length >= 5) ? row[2] : row[0];
+				double y = (row.Length >= 5) ? row[3] : row[1];
+				if (isIdrVd && isNmos)
+				{
+					x = -x;
+					y = -y;
+				}
+				else if (isIdrVd && mXZero + mXFull < 0.0)
+				{
+					x = -Math.Abs(x);
+				}
+				mSubPlotValuesY[k][i] = y;
+				double pixelX = getSimPixel(x, true);
+				double pixelY = getSimPixel(y, false);
+				if (double.IsNaN(pixelX) || double.IsNaN(pixelY))
+				{
+					prevX = double.NaN;
+					continue;
+				}
+				if (double.IsNaN(prevX))
+				{
+					prevX = pixelX;
+					prevY = pixelY;
+				}
+				int from = (int)Math.Ceiling(Math.Max(Math.Min(prevX, pixelX), Math.Max(mFrameRect.Left, 0f)));
+				int to = (int)Math.Floor(Math.Min(Math.Max(prevX, pixelX), Math.Min(mFrameRect.Right, width - 1)));
+				for (int c = from; c <= to; c++)
+				{
+					double rowY = (pixelX == prevX) ? pixelY : prevY + (pixelY - prevY) * (c - prevX) / (pixelX - prevX);
+					if (rowY >= mFrameRect.Top && rowY <= mFrameRect.Bottom)
+					{
+						mSubTraces[k][c] = (int)Math.Round(rowY);
+					}
+				}
+				prevX = pixelX;
+				prevY = pixelY;
+			}
+		}
 		return true;
 	}
 
