@@ -226,7 +226,7 @@ namespace MELLATIX
 
         private void exportISO7637Graph(CGraphData graph)
         {
-            double xZero = graph.mXZero;
+            double yFull = graph.mYFull;
             double yZero;
             yZero = graph.mYZero;
             if (project.getProjectType() == ProjectType.ISO7637_2)
@@ -244,8 +244,8 @@ namespace MELLATIX
             }
             if (project.getProjectType() == ProjectType.ISO7637_2)
             {
-                graph.mYZero = xZero;
-                graph.mYFull = yZero;
+                graph.mYZero = yZero;
+                graph.mYFull = yFull;
                 graph.procISOAfter();
             }
         }

@@ -119,8 +119,8 @@ namespace MELLATIX
 								isoParam6TextBox.Text=tbe.ToString();
 							}
 							val=te;
-							graphData.isoParams[7]=checkPulseParamMinOrMax(isoParam6TextBox,te,true,5,true);
-							graphData.isoParams[8]=checkPulseParamMinOrMax(isoParam7TextBox,te,true,6,true);
+							graphData.isoParams[7]=checkPulseParamMinOrMax(isoParam6TextBox,min,true,5,true);
+							graphData.isoParams[8]=checkPulseParamMinOrMax(isoParam7TextBox,min,true,6,true);
 							break;
 						case 4:
 							//tb1

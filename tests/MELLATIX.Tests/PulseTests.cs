@@ -1,0 +1,121 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using MELLATIX;
+using Xunit;
+
+public class PulseTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+    // A pulse graph as the templates carry it: trace 0 of 300 pixels and its markers.
+    static CGraphData PulseGraph(int pulseType, int markers, params double[] iso)
+    {
+        CGraphData g = new CGraphData("pulse");
+        g.initTraceData();
+        g.mPulseType = pulseType;
+        Array.Copy(iso, g.isoParams, iso.Length);
+        g.mTraces = new[] { new int[300] };
+        g.mPlotPoints = new[] { new Point[markers] };
+        for (int i = 0; i < markers; i++) g.mPlotPoints[0][i] = new Point(10 + i, 20 + i);
+        g.mPlotValuesX = new[] { new double[markers] };
+        g.mPlotValuesY = new[] { new double[markers] };
+        g.mXFull = 2.0;
+        g.calcPulsePointValue();
+        return g;
+    }
+
+    static object Call(object target, string name, params object[] args)
+    {
+        try { return target.GetType().GetMethod(name, Any).Invoke(target, args); }
+        catch (TargetInvocationException e) { throw e.InnerException; }
+    }
+
+    static void Set(object target, string name, object value) => typeof(MainForm).GetField(name, Any).SetValue(target, value);
+    static T Get<T>(object target, string name) => (T)typeof(MainForm).GetField(name, Any).GetValue(target);
+
+    [Fact]
+    public void Pulse3OneWritesBasePeakBaseAndReturnsNextIndex()
+    {
+        CGraphData g = PulseGraph(3, 3, 40, -150, 150, 5, 100, 0, 0, 10, 90);
+        Array.Resize(ref g.mPlotValuesX[0], 10);
+        Array.Resize(ref g.mPlotValuesY[0], 10);
+        Assert.Equal(5, Call(g, "calcPulse3One", 1.0, 2, 40.0, -150.0, 150e-9, 5e-9));
+        Assert.Equal(new[] { 1.0, 1.0 + 5e-9, 1.0 + 150e-9 }, new[] { g.mPlotValuesX[0][2], g.mPlotValuesX[0][3], g.mPlotValuesX[0][4] });
+        Assert.Equal(new[] { 40.0, -110.0, 40.0 }, new[] { g.mPlotValuesY[0][2], g.mPlotValuesY[0][3], g.mPlotValuesY[0][4] });
+    }
+
+    [Fact]
+    public void IsoTraceBuildsTheWaveformAndProcIsoAfterRestoresTheMarkers()
+    {
+        // Pulse 2b (UA 12 V, 10 V, td 1 s, tr 1 ms, t8 1 ms, t12 1 ms, from 0.5 s): lead, then one event.
+        CGraphData b = PulseGraph(2, 7, 12, 10, 1, 1, 0, 0, 0, 0, 0, 1, 1, 0.5);
+        Point[] points = (Point[])b.mPlotPoints[0].Clone();
+        double[] markerY = (double[])b.mPlotValuesY[0].Clone();
+        b.calcISOTrace();
+        Assert.Equal(17, b.mPlotValuesX[0].Length);
+        Assert.Equal(new[] { 0.0, 0.05, 0.5, 0.501, 0.501, 0.502, 0.502, 0.503, 1.502 }, Round(b.mPlotValuesX[0], 0, 1, 10, 11, 12, 13, 14, 15, 16));
+        Assert.Equal(new[] { 12.0, 12.0, 0, 0, 0, 10, 0 }, Round(b.mPlotValuesY[0], 9, 10, 12, 13, 14, 15, 16));
+        b.procISOAfter();
+        Assert.Equal(points, b.mPlotPoints[0]);
+        Assert.Equal(markerY, b.mPlotValuesY[0]);
+
+        // Pulse 1 (-110 V, back after 2 ms, tr 1 us, every 0.5 s, t3 50 us) repeats within the X axis end 2 s.
+        CGraphData p1 = PulseGraph(0, 4, 20, -110, 2, 1, 0.5, 200, 50, 0);
+        p1.calcISOTrace();
+        Assert.Equal(10 + 4 * 3 + 1, p1.mPlotValuesX[0].Length);
+        Assert.Equal(new[] { 1.50005, 1.500051, 1.50205, 2.0 }, Round(p1.mPlotValuesX[0], 19, 20, 21, 22));
+        Assert.Equal(new[] { 0.0, -110, 0, 0 }, Round(p1.mPlotValuesY[0], 19, 20, 21, 22));
+    }
+
+    static double[] Round(double[] values, params int[] indices)
+    {
+        return Array.ConvertAll(indices, i => Math.Round(values[i], 9));
+    }
+
+    static MainForm PulseForm(CGraphData g)
+    {
+        MainForm form = new MainForm();
+        CProject project = new CProject();
+        project.changeProjectType(ProjectType.ISO7637_2);
+        project.setGraphData(0, g);
+        Set(form, "project", project);
+        Set(form, "graphData", g);
+        return form;
+    }
+
+    [Fact]
+    public void ExportOfPulse3KeepsTheYAxisAndMarkers()
+    {
+        CGraphData g = PulseGraph(3, 3, 40, -150, 150, 5, 100, 0, 0, 10, 90);
+        g.mYZero = -120;
+        g.mYFull = 60;
+        double[] x = (double[])g.mPlotValuesX[0].Clone();
+        using (MainForm form = PulseForm(g))
+        {
+            Get<RadioButton>(form, "csvRdoBtn").Checked = false;
+            Get<RadioButton>(form, "excelRdoBtn").Checked = false;
+            Call(form, "exportISO7637Graph", g);
+            Assert.Equal(-120, g.mYZero);
+            Assert.Equal(60, g.mYFull);
+            Assert.Equal(x, g.mPlotValuesX[0]);
+        }
+    }
+
+    [Fact]
+    public void LeavingThePulse3T1BoxKeepsT4AndT5()
+    {
+        CGraphData g = PulseGraph(3, 3, 40, -150, 150, 5, 100, 0, 0, 10, 90);
+        using (MainForm form = PulseForm(g))
+        {
+            Set(form, "pulse3aConst", new double[] { 40, -150, 150, 5, 100, 10, 90, 0 });
+            string[] texts = { "40", "-150", "150", "5", "100", "10", "90", "0" };
+            for (int b = 0; b < 8; b++) Get<TextBox>(form, "isoParam" + (b + 1) + "TextBox").Text = texts[b];
+            Call(form, "updatePulseParams", 4, Get<TextBox>(form, "isoParam5TextBox"));
+            Assert.Equal("10", Get<TextBox>(form, "isoParam6TextBox").Text);
+            Assert.Equal("90", Get<TextBox>(form, "isoParam7TextBox").Text);
+            Assert.Equal(new[] { 100.0, 10, 90 }, new[] { g.isoParams[4], g.isoParams[7], g.isoParams[8] });
+        }
+    }
+}
