@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using MELLATIX;
@@ -34,6 +35,34 @@ public class PulseTests
 
     static void Set(object target, string name, object value) => typeof(MainForm).GetField(name, Any).SetValue(target, value);
     static T Get<T>(object target, string name) => (T)typeof(MainForm).GetField(name, Any).GetValue(target);
+
+    [Fact]
+    public void TemplatesGiveTheMarkersOfTheDefaultParameters()
+    {
+        double[][] x = { new[] { 5e-5, 5.1e-5, 2.05e-3, 0.50005 }, new[] { 0, 8e-7, 5e-5, 0 },
+            new[] { 0, 1e-3, 1e-3, 2e-3, 2e-3, 3e-3, 1.002 }, new[] { 0, 5e-9, 1.5e-7 }, new[] { 0, 5e-9, 1.5e-7 } };
+        double[][] y = { new double[] { -11, -99, -11, -11 }, new[] { 18.5, 58.5, 18.5, 18.5 },
+            new[] { 10.8, 1.2, 0, 0, 1, 9, 1 }, new double[] { 25, -95, 25 }, new double[] { 31, 119, 31 } };
+        CLicenseData licence = new CLicenseData();
+        typeof(CLicenseData).GetField("enabledApp", Any).SetValue(licence, true);
+        CProject project = new CProject();
+        project.deleteAllGraph();
+        project.changeProjectType(ProjectType.ISO7637_2);
+        string[] names = { "Pulse1", "Pulse2a", "Pulse2b", "Pulse3a", "Pulse3b" };
+        using (CMessage message = new CMessage())
+        {
+            for (int i = 0; i < names.Length; i++)
+            {
+                string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templete", names[i] + ".rdmgraph");
+                Assert.True(new RDProjManager().loadRDProj(path, project, null, licence, message));
+                CGraphData g = project.getGraphData(i);
+                Assert.Equal(new object[] { names[i], i, 0 }, new object[] { g.name, g.mPulseType, g.mChartType });
+                g.calcPulsePointValue(0);
+                Assert.Equal(x[i], RoundAll(g.mPlotValuesX[0], 12));
+                Assert.Equal(y[i], RoundAll(g.mPlotValuesY[0], 12));
+            }
+        }
+    }
 
     [Fact]
     public void Pulse3OneWritesBasePeakBaseAndReturnsNextIndex()
@@ -73,6 +102,8 @@ public class PulseTests
     {
         return Array.ConvertAll(indices, i => Math.Round(values[i], 9));
     }
+
+    static double[] RoundAll(double[] values, int digits) => Array.ConvertAll(values, v => Math.Round(v, digits));
 
     static MainForm PulseForm(CGraphData g)
     {
