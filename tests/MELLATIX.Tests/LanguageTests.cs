@@ -1,0 +1,73 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MELLATIX;
+using Xunit;
+
+public class LanguageTests
+{
+    // Opens Tool > Settings through settingMenuItem_Click, picks a language in the dialog and presses OK.
+    private static T Field<T>(object o, string name)
+    {
+        return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+    }
+
+    private static void chooseLanguage(MainForm form, int index)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) => {
+            DLGSettingForm dlg = Application.OpenForms.OfType<DLGSettingForm>().FirstOrDefault();
+            if (dlg == null) return;
+            timer.Stop();
+            dlg.Controls.OfType<ComboBox>().Single().SelectedIndex = index;
+            dlg.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+        };
+        timer.Start();
+        typeof(MainForm).GetMethod("settingMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+    }
+
+    private static void withForm(string lang, Action<MainForm, string> job)
+    {
+        string oldRoot = UserSetting.ROOT_PATH;
+        CultureInfo oldCulture = Thread.CurrentThread.CurrentUICulture;
+        string root = Path.Combine(Path.GetTempPath(), "lang-" + Guid.NewGuid().ToString("N")) + "/";
+        Directory.CreateDirectory(root);
+        File.WriteAllText(root + UserSetting.SETTINGS_FILE, "LANG=" + lang + "\r\n");
+        UserSetting.ROOT_PATH = root;
+        try {
+            using (MainForm form = new MainForm()) {
+                job(form, root + UserSetting.SETTINGS_FILE);
+            }
+        } finally {
+            UserSetting.ROOT_PATH = oldRoot;
+            Thread.CurrentThread.CurrentUICulture = oldCulture;
+            Directory.Delete(root, true);
+        }
+    }
+
+    [Fact]
+    public void SettingsSwitchToJapaneseTranslatesMenusAndStatusAndSavesLang()
+    {
+        withForm("en-US", (form, ini) => {
+            chooseLanguage(form, 0);
+            Assert.Equal("ツール", Field<ToolStripMenuItem>(form, "gToolMenuItem").Text);
+            Assert.Equal("グラフ画像を読み込んでください。", Field<TextBox>(form, "InfoTextBox").Text);
+            Assert.Equal("グラフ名", Field<ColumnHeader>(form, "columnHeader2").Text);
+            Assert.Contains("LANG=ja-JP", File.ReadAllText(ini));
+        });
+    }
+
+    [Fact]
+    public void SettingsWithTheCurrentLanguageChangesNothing()
+    {
+        withForm("ja-JP", (form, ini) => {
+            chooseLanguage(form, 0);
+            Assert.Equal("グラフ名", Field<ColumnHeader>(form, "columnHeader2").Text);
+            Assert.Equal("ja-JP", Thread.CurrentThread.CurrentUICulture.Name);
+        });
+    }
+}
