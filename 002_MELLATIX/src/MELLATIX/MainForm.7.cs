@@ -450,6 +450,9 @@ namespace MELLATIX
                 if (this.controlTab.SelectedIndex != 0) {
                     int tempIndex = this.controlTab.SelectedIndex;
                     this.controlTab.SelectedIndex = 0;
+                    // Mono hides the graph list's header when its columns changed while the page was hidden;
+                    // laying the list out again while page 0 is shown brings it back.
+                    this.graphListView.BeginUpdate(); this.graphListView.EndUpdate();
                     this.controlTab.SelectedIndex = tempIndex;
                 }
 
