@@ -27,7 +27,14 @@ public class LanguageTests
             dlg.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
         };
         timer.Start();
-        typeof(MainForm).GetMethod("settingMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        // TestWindow's dialog answerer (if another test started it on this thread) would close the dialog unchosen.
+        var answering = typeof(TestWindow).GetField("answerTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as System.Windows.Forms.Timer;
+        answering?.Stop();
+        try {
+            typeof(MainForm).GetMethod("settingMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        } finally {
+            answering?.Start();
+        }
     }
 
     private static void withForm(string lang, Action<MainForm, string> job)
