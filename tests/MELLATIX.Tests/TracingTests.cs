@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Reflection;
-using System.Runtime.Serialization;
 using MELLATIX;
 using Xunit;
 
@@ -12,14 +11,9 @@ public class TracingTests
 
     static CGraphData NewGraph(Func<int, int> line)
     {
-        var g = (CGraphData)FormatterServices.GetUninitializedObject(typeof(CGraphData));
-        g.isoParams = new double[12];
+        var g = new CGraphData("g");
         g.initTraceData();
         g.mFrameRect = Frame;
-        g.scale = 1.0;
-        g.xAxis = new int[0];
-        g.yAxis = new int[0];
-        g.mXUnit = g.mYUnit = "*1";
         g.mXZero = 0; g.mXFull = 10; g.mYZero = 0; g.mYFull = 20;
         if (line != null)
         {
@@ -37,18 +31,14 @@ public class TracingTests
         return g;
     }
 
-    static object Call(object o, string name, params object[] args) =>
-        o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(o, args);
-
-    static void Set(object o, string name, object value) =>
-        typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(o, value);
+    static object Status(string name) => Enum.Parse(typeof(MainForm).GetNestedType("Status", BindingFlags.NonPublic), name);
 
     static MainForm NewForm(CGraphData g, string status)
     {
         var form = new MainForm();
-        Set(form, "graphData", g);
-        Set(form, "licenseData", new CLicenseData());
-        Set(form, "appStatus", Enum.Parse(typeof(MainForm).GetNestedType("Status", BindingFlags.NonPublic), status));
+        TestWindow.Set(form, "graphData", g);
+        TestWindow.Set(form, "licenseData", new CLicenseData());
+        TestWindow.Set(form, "appStatus", Status(status));
         return form;
     }
 
@@ -63,11 +53,11 @@ public class TracingTests
             CGraphData g = NewGraph(line);
             using (MainForm form = NewForm(g, "newTrace"))
             {
-                Assert.True((bool)Call(form, "traceLine", new Point(250, line(250) + 3)));
+                Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, line(250) + 3)));
                 for (int x = 50; x <= 450; x++)
                     Assert.InRange(g.mTraces[0][x], line(x) - 2, line(x) + 2);
                 Assert.Equal(-1, g.mTraces[0][49]);
-                Assert.False((bool)Call(form, "traceLine", new Point(100, 100)));   // nothing near the click
+                Assert.False((bool)TestWindow.Call(form, "traceLine", new Point(100, 100)));   // nothing near the click
             }
         }
     }
@@ -79,12 +69,12 @@ public class TracingTests
         using (MainForm form = NewForm(g, "leftRetry"))
         {
             for (int x = 0; x < 500; x++) g.mTraces[0][x] = 7;
-            Assert.True((bool)Call(form, "traceLine", new Point(250, 250)));
+            Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, 250)));
             Assert.Equal(Diagonal(100), g.mTraces[0][100]);
             Assert.Equal(7, g.mTraces[0][300]);
             for (int x = 0; x < 250; x++) g.mTraces[0][x] = 7;
-            Set(form, "appStatus", Enum.Parse(typeof(MainForm).GetNestedType("Status", BindingFlags.NonPublic), "rightRetry"));
-            Assert.True((bool)Call(form, "traceLine", new Point(250, 250)));
+            TestWindow.Set(form, "appStatus", Status("rightRetry"));
+            Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, 250)));
             Assert.Equal(Diagonal(300), g.mTraces[0][300]);
             Assert.Equal(7, g.mTraces[0][100]);
         }
@@ -125,16 +115,16 @@ public class TracingTests
         CGraphData g = NewGraph(null);
         using (MainForm form = NewForm(g, "waitTrace"))
         {
-            var tb = new Func<string, System.Windows.Forms.TextBox>(n => (System.Windows.Forms.TextBox)typeof(MainForm).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+            var tb = new Func<string, System.Windows.Forms.Control>(n => (System.Windows.Forms.Control)TestWindow.Get(form, n));
             tb("xZeroTextBox").Text = "0"; tb("xFullTextBox").Text = "10k";
             tb("yZeroTextBox").Text = "-1"; tb("yFullTextBox").Text = "20";
-            Assert.True((bool)Call(form, "isCorrectScale"));
+            Assert.True((bool)TestWindow.Call(form, "isCorrectScale"));
             Assert.Equal(10000.0, g.mXFull);
             tb("yFullTextBox").Text = "-1";
-            Assert.False((bool)Call(form, "isCorrectScale"));
+            Assert.False((bool)TestWindow.Call(form, "isCorrectScale"));
             tb("yFullTextBox").Text = "20";
             g.mYLog = true;
-            Assert.False((bool)Call(form, "isCorrectScale"));
+            Assert.False((bool)TestWindow.Call(form, "isCorrectScale"));
         }
     }
 
