@@ -4,9 +4,13 @@ set -e
 cd "$(dirname "$0")"
 dotnet build -nologo -v q 002_MELLATIX/MELLATIX.csproj
 export MONO_IOMAP=all
+export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$HOME/.mono/registry}"
+bash stubs/registry.sh
+python3 stubs/news/news-server.py 8780 &
+trap "kill $!" EXIT
 if [ -z "$DISPLAY" ]; then
     export DISPLAY=:99
     xdpyinfo >/dev/null 2>&1 || { Xvfb :99 -screen 0 1280x1024x24 & sleep 1; }
 fi
 cd 002_MELLATIX/bin/Debug/net48
-exec mono MELLATIX.exe
+http_proxy=http://127.0.0.1:8780/ no_proxy= mono MELLATIX.exe

@@ -32,7 +32,8 @@ public class StartTests
     [Fact]
     public void ElravoCfgIsReadIntoDevicesAndGraphs()
     {
-        string cfg = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "elravo.cfg");
+        TestWindow.AnswerDialogs();
+        string cfg = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "elravo.cfg");
         using (CMessage message = new CMessage())
         {
             RXGenerator generator = new RXGenerator(cfg, message);

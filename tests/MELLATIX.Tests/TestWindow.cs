@@ -12,26 +12,33 @@ public static class TestWindow
     public static readonly List<string> Messages = new List<string>();
     public static DialogResult Answer = DialogResult.OK;
 
-    [ThreadStatic]
-    private static Timer answerTimer;
+    private static System.Threading.Timer answerTimer;
 
+    // Answers every modal dialog, on whichever thread it runs, from a background timer.
     public static void AnswerDialogs()
     {
         if (answerTimer != null)
         {
             return;
         }
-        answerTimer = new Timer { Interval = 100 };
-        answerTimer.Tick += (s, e) =>
+        answerTimer = new System.Threading.Timer(state =>
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated && f.Visible).ToList())
             {
                 object text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
-                Messages.Add(text as string ?? form.Text);
-                form.DialogResult = Answer;
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    if (!form.IsDisposed && form.Visible && form.DialogResult == DialogResult.None)
+                    {
+                        lock (Messages)
+                        {
+                            Messages.Add(text as string ?? form.Text);
+                        }
+                        form.DialogResult = Answer;
+                    }
+                });
             }
-        };
-        answerTimer.Start();
+        }, null, 100, 100);
     }
 
     public static MainForm Start()
