@@ -77,6 +77,17 @@ public class TracingTests
             Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, 250)));
             Assert.Equal(Diagonal(300), g.mTraces[0][300]);
             Assert.Equal(7, g.mTraces[0][100]);
+
+            TestWindow.Set(form, "project", new CProject());
+            TestWindow.Set(form, "scaledBmp", new Bitmap(500, 500));
+            for (int x = 0; x < 500; x++) g.mTraces[0][x] = Diagonal(x);
+            TestWindow.Set(form, "appStatus", Status("leftDelete"));
+            TestWindow.Call(form, "traceMouseClick", new Point(200, 300));
+            Assert.Equal(new[] { -1, -1, Diagonal(201) }, new[] { g.mTraces[0][0], g.mTraces[0][200], g.mTraces[0][201] });
+            Assert.Equal(Status("waitTrace"), TestWindow.Get(form, "appStatus"));
+            TestWindow.Set(form, "appStatus", Status("rightDelete"));
+            TestWindow.Call(form, "traceMouseClick", new Point(300, 300));
+            Assert.Equal(new[] { Diagonal(299), -1, -1 }, new[] { g.mTraces[0][299], g.mTraces[0][300], g.mTraces[0][499] });
         }
     }
 
