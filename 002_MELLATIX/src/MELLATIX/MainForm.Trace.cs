@@ -14,6 +14,10 @@ namespace MELLATIX
 		private int[] bwPixels;
 		private int bwWidth;
 		private int bwHeight;
+		// Mono's ListView moves the selection on Up/Down before it raises KeyDown: the plot-list item
+		// selected when the key went down (PreviewKeyDown), which the arrow keys move.
+		private int plotKeyItem = -1;
+		private bool isPlotKeyHooked;
 
 		/// <summary>
 		/// Copies the scale text boxes, units and decimal places into graphData and tells whether
@@ -55,6 +59,11 @@ namespace MELLATIX
 		/// </summary>
 		private void updatePlotList()
 		{
+			if (!isPlotKeyHooked)
+			{
+				isPlotKeyHooked = true;
+				plotListView.PreviewKeyDown += (sender, e) => plotKeyItem = (plotListView.SelectedIndices.Count > 0) ? plotListView.SelectedIndices[0] : -1;
+			}
 			Point[] plots = (graphData.getTraceCount() > 0) ? graphData.getActivePlots() : null;
 			double[] valuesX = (plots != null) ? graphData.getActivePlotValuesX() : null;
 			double[] valuesY = (plots != null) ? graphData.getActivePlotValuesY() : null;
@@ -151,6 +160,10 @@ namespace MELLATIX
 		/// </summary>
 		private void plotListView_KeyDown(object sender, KeyEventArgs e)
 		{
+			if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && upPlotBtn.Enabled && plotKeyItem >= 0 && plotKeyItem < plotListView.Items.Count)
+			{
+				plotListView.Items[plotKeyItem].Selected = true;
+			}
 			if (e.KeyCode == Keys.Up && upPlotBtn.Enabled)
 			{
 				movePlotUp();
