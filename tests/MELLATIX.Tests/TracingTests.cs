@@ -22,6 +22,12 @@ public class TracingTests
             {
                 gr.Clear(Color.White);
                 gr.DrawRectangle(Pens.Black, 50, 50, 400, 400);
+                for (int i = 100; i < 450; i += 50)
+                {
+                    gr.DrawLine(Pens.Black, i, 50, i, 450);     // grid lines the trace crosses
+                    gr.DrawLine(Pens.Black, 50, i, 450, i);
+                }
+                gr.DrawLine(new Pen(Color.Black, 2), 50, 100, 450, 400);   // a second curve crossing it
             }
             for (int x = 50; x <= 450; x++)
                 for (int y = line(x) - 1; y <= line(x) + 1; y++)
@@ -53,11 +59,11 @@ public class TracingTests
             CGraphData g = NewGraph(line);
             using (MainForm form = NewForm(g, "newTrace"))
             {
-                Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, line(250) + 3)));
+                Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(170, line(170) + 3)));
                 for (int x = 50; x <= 450; x++)
                     Assert.InRange(g.mTraces[0][x], line(x) - 2, line(x) + 2);
                 Assert.Equal(-1, g.mTraces[0][49]);
-                Assert.False((bool)TestWindow.Call(form, "traceLine", new Point(100, 100)));   // nothing near the click
+                Assert.False((bool)TestWindow.Call(form, "traceLine", new Point(125, 75)));   // nothing near the click
             }
         }
     }
@@ -69,14 +75,14 @@ public class TracingTests
         using (MainForm form = NewForm(g, "leftRetry"))
         {
             for (int x = 0; x < 500; x++) g.mTraces[0][x] = 7;
-            Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, 250)));
-            Assert.Equal(Diagonal(100), g.mTraces[0][100]);
-            Assert.Equal(7, g.mTraces[0][300]);
-            for (int x = 0; x < 250; x++) g.mTraces[0][x] = 7;
+            Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(370, 130)));
+            Assert.InRange(g.mTraces[0][120], Diagonal(120) - 1, Diagonal(120) + 1);
+            Assert.Equal(7, g.mTraces[0][400]);
+            for (int x = 0; x < 350; x++) g.mTraces[0][x] = 7;
             TestWindow.Set(form, "appStatus", Status("rightRetry"));
-            Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(250, 250)));
-            Assert.Equal(Diagonal(300), g.mTraces[0][300]);
-            Assert.Equal(7, g.mTraces[0][100]);
+            Assert.True((bool)TestWindow.Call(form, "traceLine", new Point(370, 130)));
+            Assert.InRange(g.mTraces[0][420], Diagonal(420) - 1, Diagonal(420) + 1);
+            Assert.Equal(7, g.mTraces[0][120]);
 
             TestWindow.Set(form, "project", new CProject());
             TestWindow.Set(form, "scaledBmp", new Bitmap(500, 500));

@@ -331,7 +331,7 @@ namespace MELLATIX
 			return runs;
 		}
 
-		private static int distanceToRun(VerticalLine run, int y)
+		private static double distanceToRun(VerticalLine run, double y)
 		{
 			return (y < run.top) ? run.top - y : ((y > run.bottom) ? y - run.bottom : 0);
 		}
@@ -339,7 +339,7 @@ namespace MELLATIX
 		/// <summary>
 		/// The run nearest to y (distance to the run, then to its centre), or null.
 		/// </summary>
-		private static VerticalLine nearestRun(List<VerticalLine> runs, int y)
+		private static VerticalLine nearestRun(List<VerticalLine> runs, double y)
 		{
 			VerticalLine best = null;
 			foreach (VerticalLine run in runs)
@@ -397,7 +397,8 @@ namespace MELLATIX
 				return false;
 			}
 			// start: the run nearest to the click within the cursor circle, on the click column or
-			// the nearest column beside it
+			// the nearest column beside it; grid columns and runs taller than the circle (vertical
+			// lines) are passed over
 			int radius = Math.Max(Util.roundToInt(23 / graphData.scale), 1);
 			int x0 = Math.Min(Math.Max(p.X, xL), xR);
 			VerticalLine start = null;
@@ -405,7 +406,8 @@ namespace MELLATIX
 			{
 				foreach (int x in new int[] { x0 - i, x0 + i })
 				{
-					VerticalLine run = (x >= xL && x <= xR) ? nearestRun(findRuns(x, yT, yB), p.Y) : null;
+					VerticalLine run = (x >= xL && x <= xR && !isCollideAxis(x, graphData.xAxis))
+						? nearestRun(findRuns(x, yT, yB).FindAll(r => r.bottom - r.top <= 2 * radius), p.Y) : null;
 					if (start == null && run != null && distanceToRun(run, p.Y) <= radius)
 					{
 						start = run;
@@ -464,7 +466,13 @@ namespace MELLATIX
 			int missed = 0;
 			for (int x = x0 + d; x >= xL && x <= xR; x += d)
 			{
-				int pred = Math.Min(Math.Max(trace[x - d] + ((xDiff.Count > 0) ? getXDiffAverage() : 0), yT), yB);
+				double slope = 0.0;
+				foreach (int diff in xDiff)
+				{
+					slope += (double)diff / xDiff.Count;
+				}
+				double predY = Math.Min(Math.Max(trace[x - d] + slope, yT), yB);
+				int pred = Util.roundToInt(predY);
 				if (isCollideAxis(x, graphData.xAxis))
 				{
 					trace[x] = pred;
@@ -475,10 +483,10 @@ namespace MELLATIX
 				List<VerticalLine> candidates = (missed > 0) ? new List<VerticalLine>() : runs.FindAll(r => r.top <= last.bottom + 1 && r.bottom >= last.top - 1);
 				if (candidates.Count == 0)
 				{
-					candidates = runs.FindAll(r => distanceToRun(r, pred) <= tol + missed);
+					candidates = runs.FindAll(r => distanceToRun(r, predY) <= tol + missed);
 				}
 				List<VerticalLine> offGrid = candidates.FindAll(r => !isCollideAxis((r.top + r.bottom) / 2, graphData.yAxis));
-				VerticalLine run = nearestRun((offGrid.Count > 0) ? offGrid : candidates, pred);
+				VerticalLine run = nearestRun((offGrid.Count > 0) ? offGrid : candidates, predY);
 				if (run == null)
 				{
 					if (++missed > 5)
@@ -494,13 +502,14 @@ namespace MELLATIX
 				verticals[x] = run;
 				last = run;
 				int height = run.bottom - run.top + 1;
-				if (height > 2 * refHeight + 4)
+				int center = (run.top + run.bottom) / 2;
+				if (height > refHeight + 1 || (xDiff.Count >= 3 && Math.Abs(center - predY) > 1.5))
 				{
 					trace[x] = Math.Min(Math.Max(pred, run.top), run.bottom);
 					continue;
 				}
 				refHeight = height;
-				trace[x] = (run.top + run.bottom) / 2;
+				trace[x] = center;
 				logXDiff(x, x - d);
 			}
 		}
