@@ -354,6 +354,16 @@ namespace MELLATIX
 		}
 
 		/// <summary>
+		/// The runs that do not lie on a horizontal grid row (graphData.yAxis), or all of them when
+		/// every run does.
+		/// </summary>
+		private List<VerticalLine> dropGridRows(List<VerticalLine> runs)
+		{
+			List<VerticalLine> offGrid = runs.FindAll(r => !isCollideAxis((r.top + r.bottom) / 2, graphData.yAxis));
+			return (offGrid.Count > 0) ? offGrid : runs;
+		}
+
+		/// <summary>
 		/// The allowed jump between columns: the developer box tboxChgPnt when it holds a positive
 		/// number, else defaultTol.
 		/// </summary>
@@ -407,7 +417,7 @@ namespace MELLATIX
 				foreach (int x in new int[] { x0 - i, x0 + i })
 				{
 					VerticalLine run = (x >= xL && x <= xR && !isCollideAxis(x, graphData.xAxis))
-						? nearestRun(findRuns(x, yT, yB).FindAll(r => r.bottom - r.top <= 2 * radius), p.Y) : null;
+						? nearestRun(dropGridRows(findRuns(x, yT, yB).FindAll(r => r.bottom - r.top <= 2 * radius)), p.Y) : null;
 					if (start == null && run != null && distanceToRun(run, p.Y) <= radius)
 					{
 						start = run;
@@ -485,8 +495,7 @@ namespace MELLATIX
 				{
 					candidates = runs.FindAll(r => distanceToRun(r, predY) <= tol + missed);
 				}
-				List<VerticalLine> offGrid = candidates.FindAll(r => !isCollideAxis((r.top + r.bottom) / 2, graphData.yAxis));
-				VerticalLine run = nearestRun((offGrid.Count > 0) ? offGrid : candidates, predY);
+				VerticalLine run = nearestRun(dropGridRows(candidates), predY);
 				if (run == null)
 				{
 					if (++missed > 5)
