@@ -46,10 +46,7 @@ public partial class CGraphData
 		outStr.AppendLine("mDecimalPlacesNumY:" + mDecimalPlacesNumY);
 		outStr.AppendLine("mChartType:" + mChartType);
 		outStr.AppendLine("mPulseType:" + mPulseType);
-		if (rxInfo != null)
-		{
-			outStr.Append(rxInfo.toString());
-		}
+		outStr.Append(rxInfo.toString());
 		return outStr.ToString();
 	}
 
