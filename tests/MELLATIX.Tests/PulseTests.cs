@@ -1,15 +1,12 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using MELLATIX;
 using Xunit;
 
 public class PulseTests
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
     // A pulse graph as the templates carry it: trace 0 of 300 pixels and its markers.
     static CGraphData PulseGraph(int pulseType, int markers, params double[] iso)
     {
@@ -27,15 +24,6 @@ public class PulseTests
         return g;
     }
 
-    static object Call(object target, string name, params object[] args)
-    {
-        try { return target.GetType().GetMethod(name, Any).Invoke(target, args); }
-        catch (TargetInvocationException e) { throw e.InnerException; }
-    }
-
-    static void Set(object target, string name, object value) => typeof(MainForm).GetField(name, Any).SetValue(target, value);
-    static T Get<T>(object target, string name) => (T)typeof(MainForm).GetField(name, Any).GetValue(target);
-
     [Fact]
     public void TemplatesGiveTheMarkersOfTheDefaultParameters()
     {
@@ -44,7 +32,7 @@ public class PulseTests
         double[][] y = { new double[] { -11, -99, -11, -11 }, new[] { 18.5, 58.5, 18.5, 18.5 },
             new[] { 10.8, 1.2, 0, 0, 1, 9, 1 }, new double[] { 25, -95, 25 }, new double[] { 31, 119, 31 } };
         CLicenseData licence = new CLicenseData();
-        typeof(CLicenseData).GetField("enabledApp", Any).SetValue(licence, true);
+        TestWindow.Set(licence, "enabledApp", true);
         CProject project = new CProject();
         project.deleteAllGraph();
         project.changeProjectType(ProjectType.ISO7637_2);
@@ -70,7 +58,7 @@ public class PulseTests
         CGraphData g = PulseGraph(3, 3, 40, -150, 150, 5, 100, 0, 0, 10, 90);
         Array.Resize(ref g.mPlotValuesX[0], 10);
         Array.Resize(ref g.mPlotValuesY[0], 10);
-        Assert.Equal(5, Call(g, "calcPulse3One", 1.0, 2, 40.0, -150.0, 150e-9, 5e-9));
+        Assert.Equal(5, TestWindow.Call(g, "calcPulse3One", 1.0, 2, 40.0, -150.0, 150e-9, 5e-9));
         Assert.Equal(new[] { 1.0, 1.0 + 5e-9, 1.0 + 150e-9 }, new[] { g.mPlotValuesX[0][2], g.mPlotValuesX[0][3], g.mPlotValuesX[0][4] });
         Assert.Equal(new[] { 40.0, -110.0, 40.0 }, new[] { g.mPlotValuesY[0][2], g.mPlotValuesY[0][3], g.mPlotValuesY[0][4] });
     }
@@ -111,8 +99,8 @@ public class PulseTests
         CProject project = new CProject();
         project.changeProjectType(ProjectType.ISO7637_2);
         project.setGraphData(0, g);
-        Set(form, "project", project);
-        Set(form, "graphData", g);
+        TestWindow.Set(form, "project", project);
+        TestWindow.Set(form, "graphData", g);
         return form;
     }
 
@@ -125,9 +113,9 @@ public class PulseTests
         double[] x = (double[])g.mPlotValuesX[0].Clone();
         using (MainForm form = PulseForm(g))
         {
-            Get<RadioButton>(form, "csvRdoBtn").Checked = false;
-            Get<RadioButton>(form, "excelRdoBtn").Checked = false;
-            Call(form, "exportISO7637Graph", g);
+            ((RadioButton)TestWindow.Get(form, "csvRdoBtn")).Checked = false;
+            ((RadioButton)TestWindow.Get(form, "excelRdoBtn")).Checked = false;
+            TestWindow.Call(form, "exportISO7637Graph", g);
             Assert.Equal(-120, g.mYZero);
             Assert.Equal(60, g.mYFull);
             Assert.Equal(x, g.mPlotValuesX[0]);
@@ -140,12 +128,12 @@ public class PulseTests
         CGraphData g = PulseGraph(3, 3, 40, -150, 150, 5, 100, 0, 0, 10, 90);
         using (MainForm form = PulseForm(g))
         {
-            Set(form, "pulse3aConst", new double[] { 40, -150, 150, 5, 100, 10, 90, 0 });
+            TestWindow.Set(form, "pulse3aConst", new double[] { 40, -150, 150, 5, 100, 10, 90, 0 });
             string[] texts = { "40", "-150", "150", "5", "100", "10", "90", "0" };
-            for (int b = 0; b < 8; b++) Get<TextBox>(form, "isoParam" + (b + 1) + "TextBox").Text = texts[b];
-            Call(form, "updatePulseParams", 4, Get<TextBox>(form, "isoParam5TextBox"));
-            Assert.Equal("10", Get<TextBox>(form, "isoParam6TextBox").Text);
-            Assert.Equal("90", Get<TextBox>(form, "isoParam7TextBox").Text);
+            for (int b = 0; b < 8; b++) ((TextBox)TestWindow.Get(form, "isoParam" + (b + 1) + "TextBox")).Text = texts[b];
+            TestWindow.Call(form, "updatePulseParams", 4, TestWindow.Get(form, "isoParam5TextBox"));
+            Assert.Equal("10", ((TextBox)TestWindow.Get(form, "isoParam6TextBox")).Text);
+            Assert.Equal("90", ((TextBox)TestWindow.Get(form, "isoParam7TextBox")).Text);
             Assert.Equal(new[] { 100.0, 10, 90 }, new[] { g.isoParams[4], g.isoParams[7], g.isoParams[8] });
         }
     }
