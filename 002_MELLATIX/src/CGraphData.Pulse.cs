@@ -65,7 +65,8 @@ public partial class CGraphData
 
 	/// <summary>
 	/// Pulses every period while the next start is within the X axis end, at most 100 (one when the
-	/// period is not positive), then a base point at the X axis end or the last pulse's end.
+	/// period is not positive), then a base point at the next start (or the last pulse's end) or at
+	/// the X axis end, whichever is later.
 	/// </summary>
 	private void calcRepeatedPulseTrace(double start, double baseVal, double amplitude, double td, double tr, double period)
 	{
@@ -81,7 +82,7 @@ public partial class CGraphData
 				break;
 			}
 		}
-		count = addPulseValue(Math.Max(xEnd, t + td), baseVal, count);
+		count = addPulseValue(Math.Max(xEnd, t + Math.Max(period, td)), baseVal, count);
 		endPulseTrace(count);
 	}
 

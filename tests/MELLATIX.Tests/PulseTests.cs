@@ -82,7 +82,7 @@ public class PulseTests
         CGraphData p1 = PulseGraph(0, 4, 20, -110, 2, 1, 0.5, 200, 50, 0);
         p1.calcISOTrace();
         Assert.Equal(10 + 4 * 3 + 1, p1.mPlotValuesX[0].Length);
-        Assert.Equal(new[] { 1.50005, 1.500051, 1.50205, 2.0 }, Round(p1.mPlotValuesX[0], 19, 20, 21, 22));
+        Assert.Equal(new[] { 1.50005, 1.500051, 1.50205, 2.00005 }, Round(p1.mPlotValuesX[0], 19, 20, 21, 22));
         Assert.Equal(new[] { 0.0, -110, 0, 0 }, Round(p1.mPlotValuesY[0], 19, 20, 21, 22));
     }
 
@@ -101,6 +101,7 @@ public class PulseTests
         project.setGraphData(0, g);
         TestWindow.Set(form, "project", project);
         TestWindow.Set(form, "graphData", g);
+        TestWindow.Set(form, "licenseData", new CLicenseData());
         return form;
     }
 
