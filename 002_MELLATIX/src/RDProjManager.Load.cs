@@ -81,6 +81,14 @@ public partial class RDProjManager
 			project.deleteGraph(oldCount, project.getGraphCount() - oldCount);
 			return false;
 		}
+		// A non-X project keeps a device name of its own (the first device at start-up), so its G
+		// and ISO graphs take that device; graph files of this kind are then not refused.
+		for (int i = 0; i < project.getGraphCount() && project.getProjectType() != ProjectType.X; i++) {
+			RXGraphInfo info = project.getGraphData(i).rxInfo;
+			if (info.getGraphName() == "") {
+				info.setDeviceName(project.getDeviceName());
+			}
+		}
 		project.setPrefixedFromVal();
 		return true;
 	}
@@ -249,8 +257,7 @@ public partial class RDProjManager
 
 	// Ends the graph being read: it takes its settings-file record (the project's device first,
 	// then the saved one), the saved constants by name and the range texts. A graph without a
-	// record keeps the saved names; one saved without a graph name (a G or ISO graph) takes the
-	// device of a non-X project, so that it is not refused as a graph of another device.
+	// record keeps the saved names; one saved without a graph name (a G or ISO graph) has no device.
 	private void finishGraph(CProject project, RXGenerator rxGenerator)
 	{
 		CGraphData g = rdGraph;
@@ -279,7 +286,7 @@ public partial class RDProjManager
 		}
 		else {
 			if (rdGraphName == "") {
-				rdDevice = project.getProjectType() == ProjectType.X ? "" : project.getDeviceName();
+				rdDevice = "";
 			}
 			g.rxInfo.setDeviceName(rdDevice);
 			g.rxInfo.setGraphName(rdGraphName);
