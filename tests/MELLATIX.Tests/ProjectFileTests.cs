@@ -12,24 +12,19 @@ public class ProjectFileTests
     static readonly CMessage message = new CMessage();
     static readonly RXGenerator rx = new RXGenerator(Path.Combine(exeDir, "elravo.cfg"), message);
 
+    // The file manager reports every save and error in a message box: TestWindow answers them.
+    public ProjectFileTests()
+    {
+        TestWindow.AnswerDialogs();
+    }
+
     // Test code may set the licence's private flags (D1); the program itself always runs unlicensed.
     static CLicenseData licensed()
     {
         CLicenseData licence = new CLicenseData();
         foreach (string flag in new[] { "enabledApp", "xLegacyMode", "xDiscreteMode" })
-            typeof(CLicenseData).GetField(flag, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(licence, true);
+            TestWindow.Set(licence, flag, true);
         return licence;
-    }
-
-    // The file manager reports every save and error in a message box; close them as they open.
-    static T closingDialogs<T>(Func<T> action)
-    {
-        using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-        {
-            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Close(); };
-            timer.Start();
-            return action();
-        }
     }
 
     static CProject xProject(string device, params string[] graphs)
@@ -81,7 +76,7 @@ public class ProjectFileTests
 
     static byte[] saveProject(CProject p, string path)
     {
-        closingDialogs(() => { new RDProjManager().saveRDProj(p, path, message); return 0; });
+        new RDProjManager().saveRDProj(p, path, message);
         return File.ReadAllBytes(path);
     }
 
@@ -100,7 +95,7 @@ public class ProjectFileTests
 
         CProject q = new CProject();
         q.deleteAllGraph();
-        Assert.True(closingDialogs(() => new RDProjManager().loadRDProj(path, q, rx, licensed(), message)));
+        Assert.True(new RDProjManager().loadRDProj(path, q, rx, licensed(), message));
         Assert.Equal(new object[] { "プロジェクト 1", ProjectType.X, "MOSFET", "PMOS", "V", "PN-1", "2020/01", "LEVEL3", 85.5f, true, false, true, false, true, false, true, false, true, false, true, false, true },
             new object[] { q.getName(), q.getProjectType(), q.getDeviceName(), q.getRXPolarity(), q.getRXVendorName(), q.getRXVendorPartNum(), q.getRXDataSheetDate(), q.getRXModelName(), q.getRXTemperature(),
                 q.getFrameVisible(), q.getPointVisible(), q.getVoidPointVisible(), q.getTraceMainVisible(), q.getTraceSubVisible(), q.getIsOutputLineVal(), q.getIsOnlyVoidRange(), q.getIsCsv(), q.getIsCommaSeparate(), q.getIsVertical(), q.getIsAutoDrawGraph(), q.getIsAutoOpenFile(), q.getIsOutputRange() });
@@ -130,7 +125,7 @@ public class ProjectFileTests
         bytes[0] ^= 0xFF;
         File.WriteAllBytes(path, bytes);
         CProject q = new CProject();
-        Assert.False(closingDialogs(() => new RDProjManager().loadRDProj(path, q, rx, licensed(), message)));
+        Assert.False(new RDProjManager().loadRDProj(path, q, rx, licensed(), message));
         Assert.Equal(1, q.getGraphCount());
         File.Delete(path);
     }
@@ -138,9 +133,9 @@ public class ProjectFileTests
     static bool loadGraphFile(CProject from, CProject into)
     {
         string path = Path.GetTempFileName();
-        closingDialogs(() => { new RDProjManager().saveRDGraph(from, path, message, -1); return 0; });
+        new RDProjManager().saveRDGraph(from, path, message, -1);
         int count = into.getGraphCount();
-        closingDialogs(() => new RDProjManager().loadRDProj(path, into, rx, licensed(), message));
+        new RDProjManager().loadRDProj(path, into, rx, licensed(), message);
         File.Delete(path);
         Assert.Equal(count + from.getGraphCount(), into.getGraphCount());
         return into.haveDifferentDeviceGraph();
