@@ -411,7 +411,7 @@ public class CProject : IDisposable {
 	}
 
 	/// <summary>
-	/// Copies the constant names and values before setRXInfo runs, then puts each old value back
+	/// Copies the constant names, values and texts before setRXInfo runs, then puts each old value back
 	/// onto the new constant with the same name. For example, old VTH=0.5 and KP=2 with new
 	/// constants KP and GAMMA leaves KP at 2, and GAMMA keeps whatever setRXInfo gave it. Unlike
 	/// setGraphRXInfo, this does not check the project type.
@@ -422,6 +422,7 @@ public class CProject : IDisposable {
 		Array.Resize<String>(ref tempName, gData.rxConstName.Length);
 		double[] tempVal = null;
 		Array.Resize<double>(ref tempVal, gData.rxConstVal.Length);
+		String[] tempStr = (String[])gData.rxConstStr.Clone();
 		int i2 = 0;
 		if (0 < tempName.Length) {
 			do {
@@ -436,6 +437,7 @@ public class CProject : IDisposable {
 			for (int k = 0; k < tempName.Length; k++) {
 				if (gData.rxConstName[j].Equals(tempName[k])) {
 					gData.rxConstVal[j] = tempVal[k];
+					gData.rxConstStr[j] = tempStr[k];
 					break;
 				}
 			}
