@@ -21,6 +21,7 @@ public partial class RDProjManager
 	private string[] rdConstStr;
 	private string[] rdRange;
 	private int[] rdPlotX;
+	private int rdActiveTrace;
 
 	public bool loadRDProj(string fileName, CProject project, RXGenerator rxGenerator, CLicenseData licenseData, CMessage messageLang)
 	{
@@ -135,6 +136,7 @@ public partial class RDProjManager
 			rdConstVal = new double[0];
 			rdConstStr = new string[0];
 			rdRange = new string[] { "", "", "", "", "", "" };
+			rdActiveTrace = 0;
 			return;
 		}
 		CGraphData g = rdGraph;
@@ -185,7 +187,7 @@ public partial class RDProjManager
 			case 0x11C: Array.Copy(doubles, g.isoParams, Math.Min(doubles.Length, g.isoParams.Length)); break;
 			case 0x11D: g.xAxis = ints; break;
 			case 0x11E: g.yAxis = ints; break;
-			case 0x11F: g.activeTraceNo = ints[0]; break;
+			case 0x11F: rdActiveTrace = ints[0]; break;
 			case 0x120: rdDevice = text; break;
 			case 0x121: rdGraphName = text; break;
 			case 0x122:
@@ -199,7 +201,7 @@ public partial class RDProjManager
 			case 0x125: case 0x126: case 0x127: case 0x128: case 0x129: case 0x12A:
 				rdRange[id - 0x125] = text;
 				break;
-			case 0x140: addTraceSlot(g); break;
+			case 0x140: g.addOneTrace(0); break;
 			case 0x141: g.mTraces[k] = ints; break;
 			case 0x142: rdPlotX = ints; break;
 			case 0x143:
@@ -226,32 +228,6 @@ public partial class RDProjManager
 				}
 				g.mSubPlotValuesY[k] = doubles;
 				break;
-		}
-	}
-
-	private void addTraceSlot(CGraphData g)
-	{
-		int n = g.getTraceCount();
-		Array.Resize(ref g.mTraces, n + 1);
-		g.mTraces[n] = new int[0];
-		Array.Resize(ref g.mPlotPoints, n + 1);
-		g.mPlotPoints[n] = new Point[0];
-		Array.Resize(ref g.mPlotValuesX, n + 1);
-		g.mPlotValuesX[n] = new double[0];
-		Array.Resize(ref g.mPlotValuesY, n + 1);
-		g.mPlotValuesY[n] = new double[0];
-		Array.Resize(ref g.mListOption, n + 1);
-		if (g.mSweep2TextBox.Length <= n) {
-			Array.Resize(ref g.mSweep2Label, n + 1);
-			Array.Resize(ref g.mSweep2TextBox, n + 1);
-		}
-		if (g.mSweep2Label[n] == null) {
-			g.mSweep2Label[n] = new System.Windows.Forms.Label();
-			g.mSweep2Label[n].Text = (n + 1).ToString();
-			g.mSweep2Label[n].Width = g.mSweep2Label[n].PreferredWidth;
-		}
-		if (g.mSweep2TextBox[n] == null) {
-			g.mSweep2TextBox[n] = new System.Windows.Forms.TextBox();
 		}
 	}
 
@@ -300,7 +276,7 @@ public partial class RDProjManager
 		g.mYRangeMin = rdRange[3];
 		g.mYRangeMax = rdRange[4];
 		g.mYRangeStep = rdRange[5];
-		g.activeTraceNo = Math.Max(0, Math.Min(g.activeTraceNo, g.getTraceCount() - 1));
+		g.activeTraceNo = Math.Max(0, Math.Min(rdActiveTrace, g.getTraceCount() - 1));
 	}
 
 	private void saveRDGraph(CProject project, CMessage messageLang, int selectedIndex)

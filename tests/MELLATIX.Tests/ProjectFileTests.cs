@@ -172,6 +172,16 @@ public class ProjectFileTests
     }
 
     [Fact]
+    public void RenamingAnXGraphKeepsItsConstantByName()
+    {
+        CProject p = xProject("MOSFET", "IdVdVg");
+        CGraphData g = p.getGraphData(0);
+        g.rxConstVal[0] = 75; g.rxConstStr[0] = "75";
+        p.changeGraphRX(0, rx.getRXGraphInfo("MOSFET", "IdVdLowVg"));
+        Assert.Equal(new object[] { "IdVdLowVg", 75.0, "75" }, new object[] { g.rxInfo.getGraphName(), g.rxConstVal[0], g.rxConstStr[0] });
+    }
+
+    [Fact]
     public void IsCorrectSignReportsWrongSignAndAcceptsRightOne()
     {
         CProject p = xProject("MOSFET", "IdVg");
