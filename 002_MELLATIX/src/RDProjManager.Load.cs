@@ -67,9 +67,7 @@ public partial class RDProjManager
 			}
 		}
 		if (!isEnd) {
-			project.deleteGraph(oldCount, project.getGraphCount() - oldCount);
 			Util.showErrorMessage(messageLang.getString("TraE0003_unsupported"));
-			return false;
 		}
 		bool licensed = project.getProjectType() != ProjectType.X || licenseData.haveLicense(project.getDeviceName());
 		for (int i = oldCount; i < project.getGraphCount(); i++) {
@@ -78,16 +76,17 @@ public partial class RDProjManager
 				licensed = false;
 			}
 		}
-		if (!licensed) {
+		if (!isEnd || !licensed) {
 			project.deleteGraph(oldCount, project.getGraphCount() - oldCount);
 			return false;
 		}
 		// A non-X project keeps a device name of its own (the first device at start-up), so its G
 		// and ISO graphs take that device; graph files of this kind are then not refused.
-		for (int i = 0; i < project.getGraphCount() && project.getProjectType() != ProjectType.X; i++) {
-			RXGraphInfo info = project.getGraphData(i).rxInfo;
-			if (info.getGraphName() == "") {
-				info.setDeviceName(project.getDeviceName());
+		if (project.getProjectType() != ProjectType.X) {
+			foreach (CGraphData graph in project.getAllGraphData()) {
+				if (graph.rxInfo.getGraphName() == "") {
+					graph.rxInfo.setDeviceName(project.getDeviceName());
+				}
 			}
 		}
 		project.setPrefixedFromVal();
