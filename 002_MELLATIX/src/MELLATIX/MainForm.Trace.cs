@@ -14,6 +14,10 @@ namespace MELLATIX
 		private int[] bwPixels;
 		private int bwWidth;
 		private int bwHeight;
+		// Mono's ListView moves the selection on Up/Down before it raises KeyDown: the plot-list item
+		// selected when the key went down (PreviewKeyDown), which the arrow keys move.
+		private int plotKeyItem = -1;
+		private bool isPlotKeyHooked;
 
 		/// <summary>
 		/// Copies the scale text boxes, units and decimal places into graphData and tells whether
@@ -55,6 +59,11 @@ namespace MELLATIX
 		/// </summary>
 		private void updatePlotList()
 		{
+			if (!isPlotKeyHooked)
+			{
+				isPlotKeyHooked = true;
+				plotListView.PreviewKeyDown += (sender, e) => plotKeyItem = (plotListView.SelectedIndices.Count > 0) ? plotListView.SelectedIndices[0] : -1;
+			}
 			Point[] plots = (graphData.getTraceCount() > 0) ? graphData.getActivePlots() : null;
 			double[] valuesX = (plots != null) ? graphData.getActivePlotValuesX() : null;
 			double[] valuesY = (plots != null) ? graphData.getActivePlotValuesY() : null;
@@ -151,6 +160,10 @@ namespace MELLATIX
 		/// </summary>
 		private void plotListView_KeyDown(object sender, KeyEventArgs e)
 		{
+			if ((e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && upPlotBtn.Enabled && plotKeyItem >= 0 && plotKeyItem < plotListView.Items.Count)
+			{
+				plotListView.Items[plotKeyItem].Selected = true;
+			}
 			if (e.KeyCode == Keys.Up && upPlotBtn.Enabled)
 			{
 				movePlotUp();
@@ -318,7 +331,7 @@ namespace MELLATIX
 			return runs;
 		}
 
-		private static int distanceToRun(VerticalLine run, int y)
+		private static double distanceToRun(VerticalLine run, double y)
 		{
 			return (y < run.top) ? run.top - y : ((y > run.bottom) ? y - run.bottom : 0);
 		}
@@ -326,7 +339,7 @@ namespace MELLATIX
 		/// <summary>
 		/// The run nearest to y (distance to the run, then to its centre), or null.
 		/// </summary>
-		private static VerticalLine nearestRun(List<VerticalLine> runs, int y)
+		private static VerticalLine nearestRun(List<VerticalLine> runs, double y)
 		{
 			VerticalLine best = null;
 			foreach (VerticalLine run in runs)
@@ -338,6 +351,16 @@ namespace MELLATIX
 				}
 			}
 			return best;
+		}
+
+		/// <summary>
+		/// The runs that do not lie on a horizontal grid row (graphData.yAxis), or all of them when
+		/// every run does.
+		/// </summary>
+		private List<VerticalLine> dropGridRows(List<VerticalLine> runs)
+		{
+			List<VerticalLine> offGrid = runs.FindAll(r => !isCollideAxis((r.top + r.bottom) / 2, graphData.yAxis));
+			return (offGrid.Count > 0) ? offGrid : runs;
 		}
 
 		/// <summary>
@@ -384,7 +407,8 @@ namespace MELLATIX
 				return false;
 			}
 			// start: the run nearest to the click within the cursor circle, on the click column or
-			// the nearest column beside it
+			// the nearest column beside it; grid columns and runs taller than the circle (vertical
+			// lines) are passed over
 			int radius = Math.Max(Util.roundToInt(23 / graphData.scale), 1);
 			int x0 = Math.Min(Math.Max(p.X, xL), xR);
 			VerticalLine start = null;
@@ -392,7 +416,8 @@ namespace MELLATIX
 			{
 				foreach (int x in new int[] { x0 - i, x0 + i })
 				{
-					VerticalLine run = (x >= xL && x <= xR) ? nearestRun(findRuns(x, yT, yB), p.Y) : null;
+					VerticalLine run = (x >= xL && x <= xR && !isCollideAxis(x, graphData.xAxis))
+						? nearestRun(dropGridRows(findRuns(x, yT, yB).FindAll(r => r.bottom - r.top <= 2 * radius)), p.Y) : null;
 					if (start == null && run != null && distanceToRun(run, p.Y) <= radius)
 					{
 						start = run;
@@ -451,7 +476,13 @@ namespace MELLATIX
 			int missed = 0;
 			for (int x = x0 + d; x >= xL && x <= xR; x += d)
 			{
-				int pred = Math.Min(Math.Max(trace[x - d] + ((xDiff.Count > 0) ? getXDiffAverage() : 0), yT), yB);
+				double slope = 0.0;
+				foreach (int diff in xDiff)
+				{
+					slope += (double)diff / xDiff.Count;
+				}
+				double predY = Math.Min(Math.Max(trace[x - d] + slope, yT), yB);
+				int pred = Util.roundToInt(predY);
 				if (isCollideAxis(x, graphData.xAxis))
 				{
 					trace[x] = pred;
@@ -462,10 +493,9 @@ namespace MELLATIX
 				List<VerticalLine> candidates = (missed > 0) ? new List<VerticalLine>() : runs.FindAll(r => r.top <= last.bottom + 1 && r.bottom >= last.top - 1);
 				if (candidates.Count == 0)
 				{
-					candidates = runs.FindAll(r => distanceToRun(r, pred) <= tol + missed);
+					candidates = runs.FindAll(r => distanceToRun(r, predY) <= tol + missed);
 				}
-				List<VerticalLine> offGrid = candidates.FindAll(r => !isCollideAxis((r.top + r.bottom) / 2, graphData.yAxis));
-				VerticalLine run = nearestRun((offGrid.Count > 0) ? offGrid : candidates, pred);
+				VerticalLine run = nearestRun(dropGridRows(candidates), predY);
 				if (run == null)
 				{
 					if (++missed > 5)
@@ -481,13 +511,14 @@ namespace MELLATIX
 				verticals[x] = run;
 				last = run;
 				int height = run.bottom - run.top + 1;
-				if (height > 2 * refHeight + 4)
+				int center = (run.top + run.bottom) / 2;
+				if (height > refHeight + 1 || (xDiff.Count >= 3 && Math.Abs(center - predY) > 1.5))
 				{
 					trace[x] = Math.Min(Math.Max(pred, run.top), run.bottom);
 					continue;
 				}
 				refHeight = height;
-				trace[x] = (run.top + run.bottom) / 2;
+				trace[x] = center;
 				logXDiff(x, x - d);
 			}
 		}
