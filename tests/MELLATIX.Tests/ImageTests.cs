@@ -1,13 +1,10 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 public class ImageTests
 {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
     // White 200x150 image, black frame (20,15)-(180,130), a blue curve inside.
     static Bitmap graphImage()
     {
@@ -19,21 +16,6 @@ public class ImageTests
             g.DrawLine(new Pen(Color.Blue, 2), 30, 120, 170, 40);
         }
         return bmp;
-    }
-
-    static object call(object o, string name, params object[] args)
-    {
-        return o.GetType().GetMethod(name, Any).Invoke(o, args);
-    }
-
-    static object get(object o, string name)
-    {
-        return o.GetType().GetField(name, Any).GetValue(o);
-    }
-
-    static void set(object o, string name, object value)
-    {
-        o.GetType().GetField(name, Any).SetValue(o, value);
     }
 
     [Fact]
@@ -71,8 +53,8 @@ public class ImageTests
         form.graphData = new CGraphData("g");
         form.graphData.mBmp = graphImage();
         form.graphData.angle = 90;
-        call(form, "rotateGraph");
-        Bitmap rotated = (Bitmap)get(form, "scaledBmp");
+        TestWindow.Call(form, "rotateGraph");
+        Bitmap rotated = (Bitmap)TestWindow.Get(form, "scaledBmp");
         Assert.Equal(new Size(150, 200), rotated.Size);
     }
 
@@ -91,11 +73,28 @@ public class ImageTests
         graph.mTraces = new int[][] { trace };
         graph.scale = 2.0;
         form.graphData = graph;
-        set(form, "scaledBmp", new Bitmap(200, 160));
-        ((CheckBox)get(form, "traceLineMCheckBox")).Checked = true;
-        call(form, "drawGraph", true);
-        Bitmap shown = (Bitmap)((PictureBox)get(form, "pictGraph")).Image;
+        TestWindow.Set(form, "scaledBmp", new Bitmap(200, 160));
+        ((CheckBox)TestWindow.Get(form, "traceLineMCheckBox")).Checked = true;
+        TestWindow.Call(form, "drawGraph", true);
+        Bitmap shown = (Bitmap)((PictureBox)TestWindow.Get(form, "pictGraph")).Image;
         Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(100, 80).ToArgb());
         Assert.NotEqual(Color.Red.ToArgb(), shown.GetPixel(10, 80).ToArgb());
+    }
+
+    [Fact]
+    public void TrimmingKeepsTheChosenRectangle()
+    {
+        MELLATIX.MainForm form = TestWindow.Start();
+        TestWindow.Call(form, "loadImageBmp", graphImage());
+        Assert.Equal(new Rectangle(20, 15, 160, 115), TestWindow.Get(form, "adjustingRect"));
+        TestWindow.Call(form, "gTrimmingMenuItem_Click", form, EventArgs.Empty);
+        TestWindow.Set(form, "adjustingRect", new Rectangle(25, 20, 100, 90));
+        TestWindow.Call(form, "gTrimmingMenuItem_Click", form, EventArgs.Empty);
+        Bitmap trimmed = form.graphData.mBmp;
+        Assert.Equal(new Size(100, 90), trimmed.Size);
+        Assert.Equal(Color.White.ToArgb(), trimmed.GetPixel(0, 0).ToArgb());
+        Assert.Equal(Color.Blue.ToArgb(), trimmed.GetPixel(75, 60).ToArgb());
+        Assert.Equal("Trimming", ((ToolStripMenuItem)TestWindow.Get(form, "gTrimmingMenuItem")).Text);
+        form.Dispose();
     }
 }
