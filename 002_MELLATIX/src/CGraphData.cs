@@ -1426,7 +1426,7 @@ public partial class CGraphData : IDisposable
 	/// </summary>
 	public Bitmap getFlipedGraph(Bitmap rotatedBmp, bool isHorizontal)
 	{
-		Bitmap flipped = new Bitmap(rotatedBmp);
+		Bitmap flipped = (Bitmap)rotatedBmp.Clone(); // Mono's libgdiplus does not flip a copy drawn through Graphics
 		if (isHorizontal)
 		{
 			flipped.RotateFlip(RotateFlipType.RotateNoneFlipX);

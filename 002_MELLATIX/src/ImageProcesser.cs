@@ -283,8 +283,9 @@ public class ImageProcesser {
                 }
             }
         }
-        int thrX = Math.Max(getArrayMax(colCnt) * xDetectNum / 100, 1);
-        int thrY = Math.Max(getArrayMax(rowCnt) * yDetectNum / 100, 1);
+        // A line shorter than half the region is no axis or frame line (int.MaxValue: none).
+        int thrX = (getArrayMax(colCnt) * 2 < r.Height) ? int.MaxValue : Math.Max(getArrayMax(colCnt) * xDetectNum / 100, 1);
+        int thrY = (getArrayMax(rowCnt) * 2 < r.Width) ? int.MaxValue : Math.Max(getArrayMax(rowCnt) * yDetectNum / 100, 1);
         System.Collections.Generic.List<int> axis = new System.Collections.Generic.List<int>();
         for (int i = 0; i < colCnt.Length; i++) {
             if (colCnt[i] >= thrX) {

@@ -97,4 +97,16 @@ public class ImageTests
         Assert.Equal("Trimming", ((ToolStripMenuItem)TestWindow.Get(form, "gTrimmingMenuItem")).Text);
         form.Dispose();
     }
+
+    [Fact]
+    public void FlippingMirrorsTheImage()
+    {
+        MELLATIX.MainForm form = TestWindow.Start();
+        TestWindow.Call(form, "loadImageBmp", graphImage());
+        TestWindow.Answer = DialogResult.OK;
+        TestWindow.Call(form, "flipGraph", true);
+        Assert.Equal(new RectangleF(19, 15, 160, 115), form.graphData.mFrameRect);
+        Assert.Equal(Color.Blue.ToArgb(), form.graphData.mBmp.GetPixel(199 - 100, 80).ToArgb());
+        form.Dispose();
+    }
 }
