@@ -190,7 +190,7 @@ public class ImageProcesser {
 
     /// <summary>
     /// Takes the most frequent colour (16 levels a channel) inside rect as the background, over
-    /// every pixel (algorithm 0) or over the border pixels of rect (other values), and returns the
+    /// every pixel (algorithm 0) or every 4th pixel of every 4th row (other values), and returns the
     /// Otsu threshold of the distances to it in groups of 48 (1..15).
     /// </summary>
     public int detectBackColor(Bitmap bmp, ValueType rect, int algorithm)
@@ -200,8 +200,7 @@ public class ImageProcesser {
         int[] bins = new int[4096];
         for (int y = r.Top; y < r.Bottom; y++) {
             for (int x = r.Left; x < r.Right; x++) {
-                bool border = x == r.Left || y == r.Top || x == r.Right - 1 || y == r.Bottom - 1;
-                if (algorithm == 0 || border) {
+                if (algorithm == 0 || (x % 4 == 0 && y % 4 == 0)) {
                     int c = pixels[y * bmp.Width + x];
                     bins[((c >> 12) & 0xf00) | ((c >> 8) & 0xf0) | ((c >> 4) & 0xf)]++;
                 }
