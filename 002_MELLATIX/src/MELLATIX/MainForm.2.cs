@@ -55,8 +55,7 @@ namespace MELLATIX
 			{
 				this.rotateGraph();
 				Bitmap bitmap = new Bitmap(this.scaledBmp);
-				Clipboard.SetImage(bitmap);
-				bitmap?.Dispose();
+				Clipboard.SetImage(bitmap); // not disposed: Mono's clipboard hands this bitmap out when it is pasted
 				this.scaleChange();
 				return;
 			}
