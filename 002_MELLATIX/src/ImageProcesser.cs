@@ -47,35 +47,37 @@ public class ImageProcesser {
         bool result = true;
         Bitmap imageTmp = new Bitmap(bmp);
         try {
+            // through a stream: libgdiplus's Bitmap.Save(path) does not map the \ in the path (MONO_IOMAP)
+            using (System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create))
             switch (filterIndex) {//選択したファイルを出力
                 case 1://bitmap
                     {
-                        imageTmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                        imageTmp.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
                         break;
                     }
                 case 2://PNG
                     {
-                        imageTmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Png);
+                        imageTmp.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
                         break;
                     }
                 case 3://JPEG
                     {
-                        imageTmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        imageTmp.Save(fs, System.Drawing.Imaging.ImageFormat.Jpeg);
                         break;
                     }
                 case 4://GIF
                     {
-                        imageTmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Gif);
+                        imageTmp.Save(fs, System.Drawing.Imaging.ImageFormat.Gif);
                         break;
                     }
                 case 5:
                     {
-                        imageTmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                        imageTmp.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
                         break;
                     }
                 default://bitmap
                     {
-                        imageTmp.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                        imageTmp.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
                         break;
                     }
             }

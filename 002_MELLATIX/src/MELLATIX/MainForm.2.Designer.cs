@@ -849,6 +849,7 @@ namespace MELLATIX
 				if (graphData != null)
 				{
 					graphData.loadSimData(FileManager.readFile(openFileDialog.FileName, messageLang));
+					drawGraph(true);
 				}
 			}
 		}
