@@ -6,6 +6,11 @@ dotnet build -nologo -v q 002_MELLATIX/MELLATIX.csproj
 export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$HOME/.mono/registry}"
 bash stubs/registry.sh
+# Printing (D13): Mono's print dialog needs a printer; start CUPS and add a PDF printer where missing.
+if [ -x /usr/sbin/cupsd ]; then
+    pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
+    lpstat -p PDF >/dev/null 2>&1 || { lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpoptions -d PDF >/dev/null; }
+fi
 python3 stubs/news/news-server.py 8780 &
 trap "kill $!" EXIT
 if [ -z "$DISPLAY" ]; then
