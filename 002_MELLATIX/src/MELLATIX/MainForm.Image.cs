@@ -673,11 +673,8 @@ namespace MELLATIX
 			{
 				deleteTraceArea();
 			}
-			// A release outside pictGraph raises no MouseClick to clear the flag.
-			if (!pictGraph.ClientRectangle.Contains(e.Location))
-			{
-				isDragTraceArea = false;
-			}
+			// MouseClick (raised before MouseUp) has passed over the release of this drag.
+			isDragTraceArea = false;
 		}
 
 		private void pictGraph_MouseClick(object sender, MouseEventArgs e)
@@ -688,7 +685,6 @@ namespace MELLATIX
 			}
 			if (isDragTraceArea)
 			{
-				isDragTraceArea = false;
 				return;
 			}
 			Point p = toImagePoint(e);
