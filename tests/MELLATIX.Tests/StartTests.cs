@@ -71,6 +71,7 @@ public class StartTests
             Assert.Equal("ja-JP", read.lang);
             Assert.Equal(2, read.backColorAlgorithm);
             setting.lang = "en-US";
+            setting.backColorAlgorithm = 0;
             setting.save(message);
         }
     }
