@@ -495,7 +495,8 @@ namespace MELLATIX
 				{
 					candidates = runs.FindAll(r => distanceToRun(r, predY) <= tol + missed);
 				}
-				VerticalLine run = nearestRun(dropGridRows(candidates), predY);
+				List<VerticalLine> solid = candidates.FindAll(r => 2 * (r.bottom - r.top + 1) >= refHeight);   // not the specks beside a steep stretch
+				VerticalLine run = nearestRun(dropGridRows((solid.Count > 0) ? solid : candidates), predY);
 				if (run == null)
 				{
 					if (++missed > 5)
@@ -512,7 +513,8 @@ namespace MELLATIX
 				last = run;
 				int height = run.bottom - run.top + 1;
 				int center = (run.top + run.bottom) / 2;
-				if (height > refHeight + 1 || (xDiff.Count >= 3 && Math.Abs(center - predY) > 1.5))
+				// a run that has left the prediction is a steep stretch of the line, taken whole (a crossing covers the prediction)
+				if (predY >= run.top - 1 && predY <= run.bottom + 1 && (height > refHeight + 1 || (xDiff.Count >= 3 && Math.Abs(center - predY) >= 1.5)))
 				{
 					trace[x] = Math.Min(Math.Max(pred, run.top), run.bottom);
 					continue;
