@@ -27,13 +27,12 @@ public class LanguageTests
             dlg.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
         };
         timer.Start();
-        // TestWindow's dialog answerer (if another test started it on this thread) would close the dialog unchosen.
-        var answering = typeof(TestWindow).GetField("answerTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) as System.Windows.Forms.Timer;
-        answering?.Stop();
+        // TestWindow's dialog answerer would close the dialog unchosen.
+        TestWindow.Answering = false;
         try {
             typeof(MainForm).GetMethod("settingMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
         } finally {
-            answering?.Start();
+            TestWindow.Answering = true;
         }
     }
 

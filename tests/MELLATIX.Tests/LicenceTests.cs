@@ -30,11 +30,14 @@ public class LicenceTests
     static string Here([CallerFilePath] string file = "") => Path.GetDirectoryName(file);
 
     // Hands each modal window (message box, file dialog) that opens on this thread to act once.
-    static System.Windows.Forms.Timer WhenModal(Action<Form> act)
+    // Hands each modal dialog to act, in place of TestWindow's answerer, until disposed.
+    static IDisposable WhenModal(Action<Form> act)
     {
         HashSet<Form> seen = new HashSet<Form>();
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.Modal && seen.Add(f)) act(f); };
+        timer.Disposed += (s, e) => TestWindow.Answering = true;
+        TestWindow.Answering = false;
         timer.Start();
         return timer;
     }

@@ -11,6 +11,8 @@ public static class TestWindow
 {
     public static readonly List<string> Messages = new List<string>();
     public static DialogResult Answer = DialogResult.OK;
+    // False while a test answers a dialog itself.
+    public static volatile bool Answering = true;
 
     private static System.Threading.Timer answerTimer;
 
@@ -23,12 +25,16 @@ public static class TestWindow
         }
         answerTimer = new System.Threading.Timer(state =>
         {
+            if (!Answering)
+            {
+                return;
+            }
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated && f.Visible).ToList())
             {
                 object text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
                 form.BeginInvoke((MethodInvoker)delegate
                 {
-                    if (!form.IsDisposed && form.Visible && form.DialogResult == DialogResult.None)
+                    if (Answering && !form.IsDisposed && form.Visible && form.DialogResult == DialogResult.None)
                     {
                         lock (Messages)
                         {
