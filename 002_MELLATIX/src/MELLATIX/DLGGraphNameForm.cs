@@ -1,7 +1,6 @@
 namespace MELLATIX
 {
 	using System;
-	using System.Drawing;
 	using System.Threading;
 	using System.Windows.Forms;
 
@@ -29,22 +28,7 @@ namespace MELLATIX
 			this.nameTextBox.SetBounds(12, 36, 260, 20);
 			this.nameTextBox.Text = currentName;
 			this.nameTextBox.TextChanged += new EventHandler(this.nameTextBox_TextChanged);
-			this.okButton = new Button();
-			this.okButton.Text = "OK";
-			this.okButton.SetBounds(116, 70, 75, 25);
-			this.okButton.Click += new EventHandler(this.okButton_Click);
-			Button cancelButton = new Button();
-			cancelButton.Text = isJa ? "キャンセル" : "Cancel";
-			cancelButton.SetBounds(197, 70, 75, 25);
-			cancelButton.DialogResult = DialogResult.Cancel;
-			this.Controls.AddRange(new Control[] { label, this.nameTextBox, this.okButton, cancelButton });
-			this.AcceptButton = this.okButton;
-			this.CancelButton = cancelButton;
-			this.ClientSize = new Size(284, 107);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.okButton = Util.addOKCancelButtons(this, 70, this.okButton_Click, label, this.nameTextBox);
 			this.nameTextBox_TextChanged(null, null);
 		}
 

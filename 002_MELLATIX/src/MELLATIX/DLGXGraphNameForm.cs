@@ -1,7 +1,6 @@
 namespace MELLATIX
 {
 	using System;
-	using System.Drawing;
 	using System.Threading;
 	using System.Windows.Forms;
 
@@ -32,22 +31,7 @@ namespace MELLATIX
 			this.nameComboBox.SetBounds(12, 36, 260, 21);
 			this.nameComboBox.Items.AddRange(graphNames);
 			this.nameComboBox.SelectedIndex = Array.IndexOf(graphNames, currentName);
-			Button okButton = new Button();
-			okButton.Text = "OK";
-			okButton.SetBounds(116, 70, 75, 25);
-			okButton.Click += new EventHandler(this.okButton_Click);
-			Button cancelButton = new Button();
-			cancelButton.Text = isJa ? "キャンセル" : "Cancel";
-			cancelButton.SetBounds(197, 70, 75, 25);
-			cancelButton.DialogResult = DialogResult.Cancel;
-			this.Controls.AddRange(new Control[] { label, this.nameComboBox, okButton, cancelButton });
-			this.AcceptButton = okButton;
-			this.CancelButton = cancelButton;
-			this.ClientSize = new Size(284, 107);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			Util.addOKCancelButtons(this, 70, this.okButton_Click, label, this.nameComboBox);
 		}
 
 		private void okButton_Click(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 namespace MELLATIX
 {
 	using System;
-	using System.Drawing;
 	using System.Threading;
 	using System.Windows.Forms;
 
@@ -34,22 +33,7 @@ namespace MELLATIX
 				this.graphListBox.SelectedIndex = 0;
 			}
 			this.graphListBox.DoubleClick += new EventHandler(this.okButton_Click);
-			this.okButton = new Button();
-			this.okButton.Text = "OK";
-			this.okButton.SetBounds(116, 246, 75, 25);
-			this.okButton.Click += new EventHandler(this.okButton_Click);
-			Button cancelButton = new Button();
-			cancelButton.Text = isJa ? "キャンセル" : "Cancel";
-			cancelButton.SetBounds(197, 246, 75, 25);
-			cancelButton.DialogResult = DialogResult.Cancel;
-			this.Controls.AddRange(new Control[] { label, this.graphListBox, this.okButton, cancelButton });
-			this.AcceptButton = this.okButton;
-			this.CancelButton = cancelButton;
-			this.ClientSize = new Size(284, 283);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.okButton = Util.addOKCancelButtons(this, 246, this.okButton_Click, label, this.graphListBox);
 		}
 
 		private void okButton_Click(object sender, EventArgs e)
