@@ -78,7 +78,8 @@ public static class TestWindow
         }
         catch (TargetInvocationException ex)
         {
-            throw ex.InnerException;
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+            throw;
         }
     }
 

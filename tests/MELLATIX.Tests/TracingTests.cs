@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Reflection;
+using System.Windows.Forms;
 using MELLATIX;
 using Xunit;
 
@@ -166,5 +167,27 @@ public class TracingTests
         Assert.Equal(new[] { new Point(50, 450), new Point(450, 50) }, g.mPlotPoints[0]);
         Assert.Equal(Diagonal(100), g.mTraces[0][100]);            // trace rebuilt without the point
         Assert.Equal(new[] { 0.0, 20.0 }, g.mPlotValuesY[0]);
+    }
+
+    [Fact]
+    public void ListModeAddPointInsertsTheClickAndWaitsAgain()
+    {
+        CGraphData g = NewGraph(null);
+        g.mChartType = 1;
+        g.mTraces[0] = new int[500];
+        g.mPlotPoints[0] = new[] { new Point(50, 450), new Point(450, 50) };
+        g.joinPlotPoints();
+        MainForm form = TestWindow.Start();
+        TestWindow.Set(form, "graphData", g);
+        TestWindow.Call(form, "updatePlotList");
+        ListBox traces = (ListBox)TestWindow.Get(form, "traceListBox");
+        traces.Items.Add("1");
+        traces.SelectedIndex = 0;
+        TestWindow.Call(form, "addPointButton_Click", form, EventArgs.Empty);
+        TestWindow.Call(form, "traceMouseClick", new Point(250, 300));
+        Assert.Equal(new[] { new Point(50, 450), new Point(250, 300), new Point(450, 50) }, g.mPlotPoints[0]);
+        Assert.Equal(Status("waitTrace"), TestWindow.Get(form, "appStatus"));
+        Assert.True(((Button)TestWindow.Get(form, "addPointButton")).Enabled);
+        form.Dispose();
     }
 }

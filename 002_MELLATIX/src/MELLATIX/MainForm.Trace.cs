@@ -227,20 +227,8 @@ namespace MELLATIX
 				case Status.addPlot:
 					insertPlotPoint(p);
 					updateActivePlot();
-					setTraceButtonEnable(false);
-					chartTypeCmbBox.Enabled = true;
-					addTraceButton.Enabled = true;
-					reTraceButton.Enabled = true;
-					deleteTraceButton.Enabled = true;
-					traceListBox.Enabled = true;
-					upTraceButton.Enabled = true;
-					downTraceButton.Enabled = true;
-					bool isPlotListEnabled = plotListView.Items.Count > 0;
-					addPointButton.Enabled = isPlotListEnabled;
-					setPlotMoveUIEnabled(isPlotListEnabled);
-					plotListView.Enabled = isPlotListEnabled;
-					changeAppStatus(Status.waitTrace);
-					drawGraph(true);
+					// back to waitTrace with the list-mode buttons, as selecting the trace sets them
+					traceListBox_SelectedIndexChanged(null, EventArgs.Empty);
 					break;
 				case Status.waitTrace:
 				case Status.selectPoint:
