@@ -101,18 +101,23 @@ public class ExportTests
         return g;
     }
 
+    static string GenRdm(RXGenerator gen, CGraphData g)
+    {
+        bool ok = true;
+        using (CMessage message = new CMessage())
+        {
+            string rdm = gen.genRdm(g, new CProject(), message, ref ok);
+            Assert.True(ok);
+            return rdm;
+        }
+    }
+
     [Fact]
     public void RdmHoldsHeaderInputsOutputsConstantsAndValues()
     {
         RXGenerator gen = Generator();
         CGraphData g = XGraph(gen);
-        bool ok = true;
-        string rdm;
-        using (CMessage message = new CMessage())
-        {
-            rdm = gen.genRdm(g, new CProject(), message, ref ok);
-        }
-        Assert.True(ok);
+        string rdm = GenRdm(gen, g);
         foreach (string line in new[] { "DEVICE MOSFET", "POLARITY NMOS", "BEGIN_TEG", "TYPE IDVD", "INPUT", "vd LIN 1\t0\t2\t3\t1",
             "vg LIST 2 \t2\t5\t10", "temp CON\t25", "OUTPUT", "id", "VAR vg\t10", "VAR temp\t25", "# vd id", "2.00E+000\t8.00E-003", "END_TEG" })
         {
@@ -125,12 +130,7 @@ public class ExportTests
     {
         RXGenerator gen = Generator();
         CGraphData g = XGraph(gen);
-        bool ok = true;
-        string rdm;
-        using (CMessage message = new CMessage())
-        {
-            rdm = gen.genRdm(g, new CProject(), message, ref ok);
-        }
+        string rdm = GenRdm(gen, g);
         Assert.True(g.loadSimData(rdm.Replace("\r", "")));
         Assert.Equal(g.mPlotValuesY, g.mSubPlotValuesY);
         // vd = 1 V lies at column 100; Id 2 mA and 4 mA at rows 90 - 16 and 90 - 32.
