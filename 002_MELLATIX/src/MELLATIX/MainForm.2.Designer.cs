@@ -105,7 +105,7 @@ namespace MELLATIX
 				}
 				else if (graph.mBmp != null)
 				{
-					double fillScale = getFillScale(3600, 1800);
+					double fillScale = getFillScale(3600, 1800, graph);
 					if (graph.scale > fillScale)
 					{
 						graph.scale = fillScale;
@@ -122,18 +122,16 @@ namespace MELLATIX
 		{
 			convertScaleVal(graphData);
 		}
-		double getFillScale(int width, int height)
+		double getFillScale(int width, int height, CGraphData graph)
 		{
-			CGraphData graph = graphData;
-			
 			double res = graph.scale;
 			
 			double aSin = Math.Abs(Math.Sin(graph.angle * Math.PI / 180.0));
-			double aCos = Math.Abs(Math.Cos(graphData.angle * Math.PI / 180.0));
-			double width_w = graphData.mBmp.Width * aCos;
-			int width_d = (int) (graphData.mBmp.Height * aSin + width_w);
-			double height_w = graphData.mBmp.Height * aCos;
-			int height_d = (int) (graphData.mBmp.Width * aSin + height_w);
+			double aCos = Math.Abs(Math.Cos(graph.angle * Math.PI / 180.0));
+			double width_w = graph.mBmp.Width * aCos;
+			int width_d = (int) (graph.mBmp.Height * aSin + width_w);
+			double height_w = graph.mBmp.Height * aCos;
+			int height_d = (int) (graph.mBmp.Width * aSin + height_w);
 			double wR = width;
 			double tWd = width_d;
 			double wScale = Math.Floor(wR / tWd * 100) / 100;
@@ -215,7 +213,7 @@ namespace MELLATIX
 			if (graphData.mBmp != null)
 			{
 
-				graphData.scale = getFillScale(pictPanel.Width, pictPanel.Height);
+				graphData.scale = getFillScale(pictPanel.Width, pictPanel.Height, graphData);
 				gScaleTxtBox.Text = "" + graphData.scale;
 				
 				nowAngle = 0;

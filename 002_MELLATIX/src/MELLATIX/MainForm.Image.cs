@@ -751,7 +751,7 @@ namespace MELLATIX
 				return;
 			}
 			int idx = graphListView.SelectedItems[0].Index;
-			if (idx != project.getCurrentID())
+			if (idx != project.getCurrentID() || graphData != project.getGraphData(idx))
 			{
 				project.setCurrentID(idx);
 				changeGraph(project.getGraphData(idx));
