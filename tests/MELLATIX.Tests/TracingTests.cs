@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MELLATIX;
@@ -188,6 +189,31 @@ public class TracingTests
         Assert.Equal(new[] { new Point(50, 450), new Point(250, 300), new Point(450, 50) }, g.mPlotPoints[0]);
         Assert.Equal(Status("waitTrace"), TestWindow.Get(form, "appStatus"));
         Assert.True(((Button)TestWindow.Get(form, "addPointButton")).Enabled);
+        form.Dispose();
+    }
+
+    [Fact]
+    public void ScaleTypedOnTheGraphTabReachesEveryTrace()
+    {
+        MainForm form = GraphListTests.open(GraphListTests.projectFile(20), 0);
+        TabControl tabs = (TabControl)TestWindow.Get(form, "controlTab");
+        tabs.SelectedIndex = 1;
+        ((TextBox)TestWindow.Get(form, "yFullTextBox")).Text = "40";
+        tabs.SelectedIndex = 2;
+        Assert.Equal(new[] { 20.0, 10.0, 30.0 }, form.graphData.mPlotValuesY.Select(values => Math.Round(values[2], 6)));
+        form.Dispose();
+    }
+
+    [Fact]
+    public void DeletingAMiddleTraceMakesTheNextOneActive()
+    {
+        MainForm form = GraphListTests.open(GraphListTests.projectFile(20), 0);
+        ((TabControl)TestWindow.Get(form, "controlTab")).SelectedIndex = 2;
+        ListBox traces = (ListBox)TestWindow.Get(form, "traceListBox");
+        traces.SelectedIndex = 1;
+        TestWindow.Call(form, "deleteTraceButton_Click", form, EventArgs.Empty);
+        Assert.Equal(new[] { 1, 1, 2 }, new[] { traces.SelectedIndex, form.graphData.activeTraceNo, traces.Items.Count });
+        Assert.Equal(15.0, form.graphData.mPlotValuesY[1][2], 6);
         form.Dispose();
     }
 }

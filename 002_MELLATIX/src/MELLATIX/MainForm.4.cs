@@ -194,6 +194,7 @@ namespace MELLATIX
             else
             {
                 checkInputInfo();
+                recalcAllPlot();
                 if (!exportButton.Enabled)
                 {
                     Util.showWarningMessage(graphData.name + ":" + Environment.NewLine + exportInfoText.Text);
@@ -1000,6 +1001,7 @@ namespace MELLATIX
                         traceListBox.Items[i] = num;
                     }
                     traceListBox.Items.RemoveAt(traceCount - 1);
+                    traceListBox_SelectedIndexChanged(traceListBox, EventArgs.Empty);
                 }
 
             }

@@ -715,6 +715,7 @@ namespace MELLATIX
 							}
 						}
 						changeAppStatus(MainForm.Status.waitTrace);
+						recalcAllPlot();
 
 						if (graphData.activeTraceNo >= 0 && traceListBox.SelectedIndex >= 0) {
 							updateActivePlot();
