@@ -961,7 +961,7 @@ public partial class CGraphData : IDisposable
 		for (int i = 0; i < 100; i++)
 		{
 			count = calcPulse3One(i * t1 + start, count, baseVal, amplitude, td, tr);
-			if ((i + 1) * t1 + start >= t4)
+			if ((i + 1) * t1 + start >= t4 - t1 * 1E-9)
 			{
 				break;
 			}

@@ -105,6 +105,17 @@ public class PulseTests
         return form;
     }
 
+    // t4 = 9.9 ms is 33 periods of t1 = 300 µs: each pulse is written once and time only grows.
+    [Fact]
+    public void Pulse3BurstEndingOnAPeriodWritesEachPulseOnce()
+    {
+        CGraphData g = PulseGraph(3, 3, 40, -150, 150, 5, 300, 0, 0, 9.9, 90);
+        g.calcPulse3Trace();
+        double[] x = g.mPlotValuesX[0];
+        Assert.Equal(34 * 3 + 1, x.Length);
+        for (int i = 1; i < x.Length; i++) Assert.True(x[i] > x[i - 1], "time " + i);
+    }
+
     [Fact]
     public void ExportOfPulse3KeepsTheYAxisAndMarkers()
     {
