@@ -10,7 +10,7 @@ using Xunit;
 
 public class LanguageTests
 {
-    // Opens Tool > Settings through settingMenuItem_Click, picks a language in the dialog and presses OK.
+    // Opens Tools > Settings... through settingMenuItem_Click, picks a language in the dialog and presses OK.
     private static T Field<T>(object o, string name)
     {
         return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
@@ -45,7 +45,7 @@ public class LanguageTests
         File.WriteAllText(root + UserSetting.SETTINGS_FILE, "LANG=" + lang + "\r\n");
         UserSetting.ROOT_PATH = root;
         try {
-            using (MainForm form = new MainForm()) {
+            using (MainForm form = TestWindow.Start()) {
                 job(form, root + UserSetting.SETTINGS_FILE);
             }
         } finally {
@@ -61,7 +61,7 @@ public class LanguageTests
         withForm("en-US", (form, ini) => {
             chooseLanguage(form, 0);
             Assert.Equal("ツール", Field<ToolStripMenuItem>(form, "gToolMenuItem").Text);
-            Assert.Equal("グラフ画像を読み込んでください。", Field<TextBox>(form, "InfoTextBox").Text);
+            Assert.Equal("プロジェクトを編集してください。", Field<TextBox>(form, "InfoTextBox").Text);
             Assert.Equal("グラフ名", Field<ColumnHeader>(form, "columnHeader2").Text);
             Assert.Contains("LANG=ja-JP", File.ReadAllText(ini));
         });
@@ -74,6 +74,25 @@ public class LanguageTests
             chooseLanguage(form, 0);
             Assert.Equal("グラフ名", Field<ColumnHeader>(form, "columnHeader2").Text);
             Assert.Equal("ja-JP", Thread.CurrentThread.CurrentUICulture.Name);
+        });
+    }
+
+    [Fact]
+    public void DeveloperControlsFollowTheLicenceAcrossASwitch()
+    {
+        withForm("en-US", (form, ini) => {
+            TestWindow.License(form, "enabledApp", "officialmode", "developmode");
+            TestWindow.Call(form, "loadRDMProj", GraphListTests.projectFile(20));
+            Field<ListView>(form, "graphListView").Items[0].Selected = true;
+            Field<TabControl>(form, "controlTab").SelectedIndex = 2;   // the trace page holds two of them
+            TestWindow.Call(form, "setDebugLogForm");
+            Control[] devControls = new[] { "debugGraphDataButton", "traceLineDCheckBox", "axisCheckBox" }.Select(n => Field<Control>(form, n)).ToArray();
+            devControls[1].Visible = devControls[2].Visible = true;   // as MainForm_Load does for a developer
+            chooseLanguage(form, 0);
+            Assert.All(devControls, c => Assert.True(c.Visible, c.Name));
+            TestWindow.Set(Field<CLicenseData>(form, "licenseData"), "developmode", false);
+            chooseLanguage(form, 1);
+            Assert.All(devControls, c => Assert.False(c.Visible, c.Name));
         });
     }
 }

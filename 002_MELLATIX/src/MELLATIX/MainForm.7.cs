@@ -443,6 +443,8 @@ namespace MELLATIX
                 ComponentResourceManager resources =
                     new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
                 this.applyLanguage(this, resources);
+                // The resources hide the developer controls again; start-up shows them for a developer licence.
+                this.debugGraphDataButton.Visible = this.traceLineDCheckBox.Visible = this.axisCheckBox.Visible = this.licenseData.isEnabledDev();
                 this.setChartTypeCmbBox();
 
 
