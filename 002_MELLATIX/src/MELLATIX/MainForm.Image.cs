@@ -512,10 +512,6 @@ namespace MELLATIX
 						start = e.Location;
 						dragging = true;
 					}
-					else
-					{
-						f.DialogResult = DialogResult.Cancel;
-					}
 				};
 				f.MouseMove += (s, e) =>
 				{
@@ -527,7 +523,11 @@ namespace MELLATIX
 				};
 				f.MouseUp += (s, e) =>
 				{
-					if (dragging && sel.Width > 0 && sel.Height > 0)
+					if (e.Button != MouseButtons.Left)
+					{
+						f.DialogResult = DialogResult.Cancel;
+					}
+					else if (dragging && sel.Width > 0 && sel.Height > 0)
 					{
 						f.DialogResult = DialogResult.OK;
 					}
