@@ -218,8 +218,22 @@ namespace MELLATIX
             // the print dialog opens the preview rather than printing directly.
             if (this.graphData.mBmp != null) {
                 if (printDialog.ShowDialog() == DialogResult.OK) {
+                    // Mono's print dialog leaves a PrintControllerWithStatusDialog on the document, which
+                    // Mono's preview prints through instead of previewing; a standard controller lets it preview.
+                    this.printDocument.PrintController = new StandardPrintController();
                     this.printPreviewDialog.ShowDialog();
                 }
+            }
+        }
+        /// <summary>
+        /// Mono's preview ToolBar (hooked in the constructor; .NET's preview has a ToolStrip instead):
+        /// its first button, print, only writes a line, so the document is printed here.
+        /// </summary>
+        private void printPreviewToolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
+            if (e.Button == ((ToolBar)sender).Buttons[0]) {
+                this.printDocument.PrintController = new StandardPrintController();
+                this.printDocument.Print();
             }
         }
         /// <summary>

@@ -80,6 +80,13 @@ namespace MELLATIX
                 userSetting.save(messageLang);
             }
             InitializeComponent();
+            foreach (Control control in this.printPreviewDialog.Controls)
+            {
+                if (control is ToolBar)
+                {
+                    ((ToolBar)control).ButtonClick += new ToolBarButtonClickEventHandler(this.printPreviewToolBar_ButtonClick);
+                }
+            }
             preReleaseVersionNumber = "";
         }
 
