@@ -95,4 +95,44 @@ public class LanguageTests
             Assert.All(devControls, c => Assert.False(c.Visible, c.Name));
         });
     }
+
+    [Fact]
+    public void ChartPanelsMosfetExportAndFrameLabelFollowTheProjectAcrossASwitch()
+    {
+        withForm("en-US", (form, ini) => {
+            TestWindow.License(form, "enabledApp", "officialmode", "xDiscreteMode");
+            CMessage message = Field<CMessage>(form, "messageLang");
+            Action<CProject> openOnTracePage = p => {
+                string path = Path.GetTempFileName();
+                new RDProjManager().saveRDProj(p, path, message);
+                TestWindow.Call(form, "loadRDMProj", path);
+                Field<ListView>(form, "graphListView").Items[0].Selected = true;
+                Field<TabControl>(form, "controlTab").SelectedIndex = 2;
+            };
+            // An ELRAVO-X MOSFET2 project whose graph is a List chart.
+            CProject x = new CProject();
+            x.deleteAllGraph();
+            x.changeProjectType(ProjectType.X);
+            x.changeDeviceName("MOSFET2");
+            x.addGraph("IdVgsTemp");
+            CGraphData g = x.getGraphData(0);
+            g.mBmp = new System.Drawing.Bitmap(120, 80);
+            g.mFrameRect = new System.Drawing.RectangleF(10, 10, 100, 60);
+            g.mChartType = 1;
+            openOnTracePage(x);
+            chooseLanguage(form, 0);
+            Assert.True(Field<Panel>(form, "listPanel").Visible);
+            Assert.True(Field<ToolStripMenuItem>(form, "pExportAllGraphMOSFETToolStripMenuItem").Available);
+            Assert.Equal("in(10,10)(110,70)", Field<Label>(form, "cornerNumLabel").Text);
+            // An ISO7637-2 project holding the Pulse1 template, as choosing that project type adds it.
+            CProject iso = new CProject();
+            iso.deleteAllGraph();
+            iso.changeProjectType(ProjectType.ISO7637_2);
+            new RDProjManager().loadRDProj(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "templete", "Pulse1.rdmgraph"), iso, null, Field<CLicenseData>(form, "licenseData"), message);
+            openOnTracePage(iso);
+            chooseLanguage(form, 1);
+            Assert.True(Field<Panel>(form, "isoPanel").Visible);
+            Assert.False(Field<Panel>(form, "listPanel").Visible);
+        });
+    }
 }

@@ -473,6 +473,10 @@ namespace MELLATIX
                 }
 
                 this.chartTypeCmbBox.SelectedIndex = prevIndex;
+                // The resources also hide the chart type panels and the MOSFET export items and reset the frame label.
+                this.showChartTypePanel();
+                this.setMOSFETExportMenuEnable();
+                this.setCornerLabel(getRect(this.adjustingRect));
                 this.setCompoLocation();
                 // Re-entering the current status reapplies whatever that status sets on the
                 // controls, after the resource pass.
