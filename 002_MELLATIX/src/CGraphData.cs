@@ -560,7 +560,7 @@ public partial class CGraphData : IDisposable
 	/// <summary>
 	/// Removes the trace from each aligned array by shifting the tail and shrinking. mSubTraces,
 	/// mSubPlotValuesY and the temp buffers are left as they are. activeTraceNo drops by one
-	/// whenever it is above 0, whichever trace was removed.
+	/// when it is above 0 and the removed trace is at or below it, so a later trace stays active.
 	/// </summary>
 	public void deleteTrace(int traceNo)
 	{
@@ -579,7 +579,7 @@ public partial class CGraphData : IDisposable
 		Array.Resize(ref mSweep2Label, mSweep2Label.Length - 1);
 		Array.Copy(mSweep2TextBox, next, mSweep2TextBox, traceNo, mSweep2TextBox.Length - traceNo - 1);
 		Array.Resize(ref mSweep2TextBox, mSweep2TextBox.Length - 1);
-		if (activeTraceNo > 0)
+		if (activeTraceNo > 0 && activeTraceNo >= traceNo)
 		{
 			activeTraceNo = activeTraceNo - 1;
 		}
@@ -923,7 +923,7 @@ public partial class CGraphData : IDisposable
 	/// Builds the whole trace 0 waveform. The buffers are sized to mTraces[0].Length * 100 plus 10
 	/// lead points, and count, the next free slot, is threaded through every call before the arrays
 	/// are trimmed to count. A positive start adds 10 baseline points from 0. Pulses then repeat
-	/// every t1 (in µs), at most 100 times, until the next one would reach t4 (in ms). A final
+	/// every t1 (in µs), at most 100 times, until the next one would reach start + t4 (t4 in ms). A final
 	/// pulse at start + t4 and a baseline point t5 later follow.
 	/// </summary>
 	public void calcPulse3Trace()
@@ -961,7 +961,7 @@ public partial class CGraphData : IDisposable
 		for (int i = 0; i < 100; i++)
 		{
 			count = calcPulse3One(i * t1 + start, count, baseVal, amplitude, td, tr);
-			if ((i + 1) * t1 + start >= t4 - t1 * 1E-9)
+			if ((i + 1) * t1 >= t4 - t1 * 1E-9)
 			{
 				break;
 			}
@@ -1417,6 +1417,7 @@ public partial class CGraphData : IDisposable
 		RectangleF destRect = new RectangleF(0f, 0f, (float)width, (float)height);
 		g.Clear(Color.White);
 		g.DrawImage(srcBmp, destRect, srcRect, GraphicsUnit.Pixel);
+		g.Dispose();
 		return trimmed;
 	}
 
@@ -1740,7 +1741,7 @@ public partial class CGraphData : IDisposable
 			}
 		}
 		StringBuilder sb = new StringBuilder();
-		double[] valuesX = mPlotValuesX[traceIndex];
+		double[] valuesX = (double[])mPlotValuesX[traceIndex].Clone(); // |X| below is for the output only
 		double[] valuesY = mPlotValuesY[traceIndex];
 		int decimalX = 2;
 		if (!string.IsNullOrEmpty(mDecimalPlacesNumX))
@@ -1774,7 +1775,6 @@ public partial class CGraphData : IDisposable
 		{
 			for (int i = 0; i < valuesX.Length; i++)
 			{
-				// This changes the stored X value of the trace in place, not just the output.
 				if (isAbsX && valuesX[i] < 0.0)
 				{
 					valuesX[i] = valuesX[i] * -1.0;
@@ -1885,7 +1885,7 @@ public partial class CGraphData : IDisposable
 		{
 			mBmpBW.Dispose();
 		}
-		int count = mTraces.Length;
+		int count = mTraces == null ? 0 : mTraces.Length;
 		for (int i = 0; i < count; i++)
 		{
 			mTraces[i] = null;

@@ -15,7 +15,9 @@ public class ImageProcesser {
         System.Drawing.Bitmap bitmap = null;
         try {
             fs = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            bitmap = (Bitmap)System.Drawing.Image.FromStream(fs);
+            using (System.Drawing.Image image = System.Drawing.Image.FromStream(fs)) {
+                bitmap = new Bitmap(image); // a copy: the image read from a stream needs that stream open
+            }
         }
         catch (System.IO.FileNotFoundException ex) {
             Debug.WriteLine(filePath + Environment.NewLine + ex.Message + "File not found!");

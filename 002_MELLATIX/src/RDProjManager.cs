@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -56,7 +57,7 @@ public partial class RDProjManager {
         Array.Copy(binaryArray, orgBinaryArray, binaryArray.Length);
         
         if (orgBinaryArray.Length > 0) {
-            for (int i = 6; i - 6 < orgBinaryArray.Length; i += 1) {
+            for (int i = 6; i - 2 <= orgBinaryArray.Length; i += 1) {
                 int processingDataID = (int)BitConverter.ToUInt32(orgBinaryArray, i - 6);
                 if (processingDataID == searchDataID) {
                     if (i + 4 >= orgBinaryArray.Length) {
@@ -156,7 +157,7 @@ public partial class RDProjManager {
         char[] separator = { '.' };
         string[] strArray = Application.ProductVersion.Split(separator);
         string s = strArray[0] + "." + strArray[1];
-        float.TryParse(s, out num);
+        float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out num);
         return num;
     }
 

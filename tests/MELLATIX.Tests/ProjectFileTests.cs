@@ -130,6 +130,13 @@ public class ProjectFileTests
         File.Delete(path);
     }
 
+    [Fact]
+    public void StringWriteUnderAnAbsentIdLeavesTheDataAsItIs()
+    {
+        byte[] data = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+        Assert.Equal(data, (byte[])TestWindow.Call(new RDProjManager(), "writeStrBinaryData", data, 0x7777, (short)1, "name"));
+    }
+
     static bool loadGraphFile(CProject from, CProject into)
     {
         string path = Path.GetTempFileName();

@@ -852,8 +852,9 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 				{
 					if (projMnger.loadRDProj(templatePath + pulseNames[i] + ".rdmgraph", project, rxGenerator, licenseData, messageLang))
 					{
-						graphListView.Items.Add((i + 1).ToString());
-						graphListView.Items[i].SubItems.Add(project.getGraphData(i).name);
+						int n = graphListView.Items.Count; // a template that failed to load added no row
+						graphListView.Items.Add((n + 1).ToString());
+						graphListView.Items[n].SubItems.Add(project.getGraphData(n).name);
 					}
 				}
 				

@@ -776,6 +776,7 @@ namespace MELLATIX
             Pen pen = new Pen(Color.FromArgb(0xFF, 0x20, 0x20, 0x20), 1);
             pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
             e.Graphics.DrawRectangle(pen, 0, 0, adjustLinePanel.Width - 1, adjustLinePanel.Height - 1);
+            pen.Dispose();
         }
 
         private void addTraceButton_Click(object sender, EventArgs e)

@@ -959,13 +959,15 @@ namespace MELLATIX
 				g.FillRectangle(brush1, re);
 				RectangleF re2 = e.Bounds;
 				g.DrawString(tabName, e.Font, brush2, re2, sf);
-			} else if (e.State == DrawItemState.Selected) {
+				brush1.Dispose();
+				brush2.Dispose();
+			} else if ((e.State & DrawItemState.Selected) == DrawItemState.Selected) {
 			// 選択されている場合は白
 				Rectangle re = e.Bounds;
 				g.FillRectangle(Brushes.White, re);
 				RectangleF re2 = e.Bounds;
 				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
-			} else if (e.State == DrawItemState.HotLight) {
+			} else if ((e.State & DrawItemState.HotLight) == DrawItemState.HotLight) {
 			// マウスカーソルが上にある場合は水色っぽく
 				Color color = Color.FromArgb(255, 234, 246, 253);
 				Color color2 = Color.FromArgb(255, 167, 217, 245);
@@ -975,6 +977,7 @@ namespace MELLATIX
 				g.FillRectangle(brush, re);
 				RectangleF re2 = e.Bounds;
 				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
+				brush.Dispose();
 			} else {
 			// それ以外は灰色系のグラデーション
 				Color color = Color.FromArgb(255, 242, 242, 242);
@@ -985,7 +988,9 @@ namespace MELLATIX
 				g.FillRectangle(brush, re);
 				RectangleF re2 = e.Bounds;
 				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
+				brush.Dispose();
 			}
+			sf.Dispose();
 		}
 
 	}
