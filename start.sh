@@ -2,7 +2,7 @@
 # Builds MELLATIX and starts it under Mono with the stand-ins it needs (README: Start).
 set -e
 cd "$(dirname "$0")"
-dotnet build -nologo -v q 002_MELLATIX/MELLATIX.csproj
+dotnet build -nologo -v q MELLATIX/MELLATIX.csproj
 export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$HOME/.mono/registry}"
 bash stubs/registry.sh
@@ -17,5 +17,5 @@ if [ -z "$DISPLAY" ]; then
     export DISPLAY=:99
     xdpyinfo >/dev/null 2>&1 || { Xvfb :99 -screen 0 1280x1024x24 & sleep 1; }
 fi
-cd 002_MELLATIX/bin/Debug/net48
+cd MELLATIX/bin/Debug/net48
 http_proxy=http://127.0.0.1:8780/ no_proxy= mono MELLATIX.exe
