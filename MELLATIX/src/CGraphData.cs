@@ -368,7 +368,7 @@ public partial class CGraphData : IDisposable
 				Point plot = mPlotPoints[activeTraceNo][i];
 				int dx = mouseX - plot.X;
 				int dy = mouseY - plot.Y;
-				double distance = Math.Sqrt((double)(dy * dy + dx * dx));
+				double distance = Math.Sqrt(dy * dy + dx * dx);
 				if (distance < minDistance)
 				{
 					nearNo = i;
@@ -1413,8 +1413,8 @@ public partial class CGraphData : IDisposable
 	{
 		Bitmap trimmed = new Bitmap(width, height);
 		Graphics g = Graphics.FromImage(trimmed);
-		RectangleF srcRect = new RectangleF((float)x, (float)y, (float)width, (float)height);
-		RectangleF destRect = new RectangleF(0f, 0f, (float)width, (float)height);
+		RectangleF srcRect = new RectangleF(x, y, width, height);
+		RectangleF destRect = new RectangleF(0f, 0f, width, height);
 		g.Clear(Color.White);
 		g.DrawImage(srcBmp, destRect, srcRect, GraphicsUnit.Pixel);
 		g.Dispose();
@@ -1512,8 +1512,7 @@ public partial class CGraphData : IDisposable
 	{
 		double zero = mXZero;
 		double full = mXFull;
-		bool isList = rxInfo.getPatternTag().Equals("ibrvbr_list");
-		if (isList)
+		if (rxInfo.getPatternTag().Equals("ibrvbr_list"))
 		{
 			double[] valuesX = mPlotValuesX[0];
 			zero = valuesX[0];
