@@ -638,20 +638,20 @@ public partial class CGraphData : IDisposable
 
 	/// <summary>
 	/// Tells whether sample i lies closest to the decade boundary that the samples i-1 and i+1
-	/// straddle, with sample k at log value xZeroLog + k*logVal. Example: xZeroLog 0, logVal 0.3, i
+	/// straddle, with sample k at log value xZeroLog + k*logStep. Example: xZeroLog 0, logStep 0.3, i
 	/// 3 gives 0.6, 0.9 and 1.2 around decade 1; 0.9 is nearest, so true. With i 4, 0.9 is nearer
 	/// to 1 than 1.2 is, so false.
 	/// </summary>
-	public bool isJustDecade(double xZeroLog, double logVal, int i)
+	public bool isJustDecade(double xZeroLog, double logStep, int i)
 	{
-		double prevLog = (i - 1) * logVal + xZeroLog;
-		double nextLog = (i + 1) * logVal + xZeroLog;
+		double prevLog = (i - 1) * logStep + xZeroLog;
+		double nextLog = (i + 1) * logStep + xZeroLog;
 		double decade = Math.Floor(nextLog);
 		if (Math.Floor(prevLog) == decade)
 		{
 			return false;
 		}
-		double currentDiff = Math.Abs(i * logVal + xZeroLog - decade);
+		double currentDiff = Math.Abs(i * logStep + xZeroLog - decade);
 		if (currentDiff < Math.Abs(prevLog - decade) && currentDiff < Math.Abs(nextLog - decade))
 		{
 			return true;
@@ -1145,13 +1145,13 @@ public partial class CGraphData : IDisposable
 	/// "*1" gives the default number text; any other prefix scales the number first and formats it
 	/// with three mantissa decimals, so ("m", 5) gives "5.000E-003".
 	/// </summary>
-	public string getExpStr(string unitVal, double num)
+	public string getExpStr(string unit, double value)
 	{
-		if (unitVal.Equals("*1"))
+		if (unit.Equals("*1"))
 		{
-			return num.ToString();
+			return value.ToString();
 		}
-		return calcUnit(unitVal, num).ToString("E3");
+		return calcUnit(unit, value).ToString("E3");
 	}
 
 	/// <summary>
