@@ -97,8 +97,7 @@ public class CProject : IDisposable {
 		// Each call grows the array by one and sets up trace and value data on the new graph, so
 		// it is ready to use without further setup.
 		Array.Resize<CGraphData>(ref this.graphics, this.graphics.Length + 1);
-		CGraphData[] arr = this.graphics;
-		arr[arr.Length - 1] = new CGraphData(n);
+		this.graphics[this.graphics.Length - 1] = new CGraphData(n);
 		this.graphics[this.graphics.Length - 1].initTraceData();
 		this.graphics[this.graphics.Length - 1].initGraphVal();
 	}
@@ -111,24 +110,24 @@ public class CProject : IDisposable {
 	public void orderGraphics() {
 		List<int> possibleNum = new List<int>(0);
 		List<String> possibleNames = new List<String>(0);
-		int num = 0;
-		CGraphData[] array = this.graphics;
-		if (0 < array.Length) {
+		int i = 0;
+		CGraphData[] graphs = this.graphics;
+		if (0 < graphs.Length) {
 			do {
-				int num2 = possibleNames.IndexOf(array[num].name);
-				if (num2 > -1) {
-					possibleNum[num2] += 1;
-					this.graphics[num].order = possibleNum[num2];
+				int nameIndex = possibleNames.IndexOf(graphs[i].name);
+				if (nameIndex > -1) {
+					possibleNum[nameIndex] += 1;
+					this.graphics[i].order = possibleNum[nameIndex];
 				}
 				else {
-					possibleNames.Add(this.graphics[num].name);
+					possibleNames.Add(this.graphics[i].name);
 					possibleNum.Add(1);
-					this.graphics[num].order = 1;
+					this.graphics[i].order = 1;
 				}
-				num++;
-				array = this.graphics;
+				i++;
+				graphs = this.graphics;
 			}
-			while (num < array.Length);
+			while (i < graphs.Length);
 		}
 	}
 
@@ -140,15 +139,15 @@ public class CProject : IDisposable {
 	/// </summary>
 	public void deleteGraph(int start, int end) {
 		if (start >= 0 && end >= 0) {
-			int num = end + start;
-			if (this.graphics.Length >= num) {
-				int num2 = num - 1;
-				if (num2 >= start) {
+			int limit = end + start;
+			if (this.graphics.Length >= limit) {
+				int i = limit - 1;
+				if (i >= start) {
 					do {
-						this.deleteGraph(num2);
-						num2--;
+						this.deleteGraph(i);
+						i--;
 					}
-					while (num2 >= start);
+					while (i >= start);
 				}
 			}
 		}
@@ -189,16 +188,16 @@ public class CProject : IDisposable {
 	/// </summary>
 	public void calcAllGraphPlotPointValue() {
 		if (this.projectType != ProjectType.ISO7637_2) {
-			CGraphData[] array = this.graphics;
-			int num = 0;
-			if (0 < array.Length) {
+			CGraphData[] graphs = this.graphics;
+			int i = 0;
+			if (0 < graphs.Length) {
 				do {
-					CGraphData cGraphData = array[num];
+					CGraphData graph = graphs[i];
 					Boolean forModeling = this.projectType == ProjectType.X;
-					cGraphData.calcAllPlotPointValue(forModeling);
-					num++;
+					graph.calcAllPlotPointValue(forModeling);
+					i++;
 				}
-				while (num < array.Length);
+				while (i < graphs.Length);
 			}
 		}
 	}
@@ -316,17 +315,17 @@ public class CProject : IDisposable {
 	/// below return null in the same case.
 	/// </summary>
 	public String getGraphName(int i) {
-		CGraphData[] array = this.graphics;
-		if (i < array.Length && i >= 0) {
-			return array[i].name;
+		CGraphData[] graphs = this.graphics;
+		if (i < graphs.Length && i >= 0) {
+			return graphs[i].name;
 		}
 		return "";
 	}
 
 	public Bitmap getGraphImage(int i) {
-		CGraphData[] array = this.graphics;
-		if (i < array.Length && i >= 0) {
-			return array[i].mBmp;
+		CGraphData[] graphs = this.graphics;
+		if (i < graphs.Length && i >= 0) {
+			return graphs[i].mBmp;
 		}
 		return null;
 	}
@@ -336,9 +335,9 @@ public class CProject : IDisposable {
 	}
 
 	public CGraphData getGraphData(int i) {
-		CGraphData[] array = this.graphics;
-		if (i < array.Length && i >= 0) {
-			return array[i];
+		CGraphData[] graphs = this.graphics;
+		if (i < graphs.Length && i >= 0) {
+			return graphs[i];
 		}
 		return null;
 	}
@@ -355,17 +354,17 @@ public class CProject : IDisposable {
 	/// </summary>
 	public CGraphData[] getCanExportGraphData() {
 		List<CGraphData> list = new List<CGraphData>();
-		int num = 0;
-		CGraphData[] array = this.graphics;
-		if (0 < array.Length) {
+		int i = 0;
+		CGraphData[] graphs = this.graphics;
+		if (0 < graphs.Length) {
 			do {
-				if (array[num].isCanExport()) {
-					list.Add(this.graphics[num]);
+				if (graphs[i].isCanExport()) {
+					list.Add(this.graphics[i]);
 				}
-				num++;
-				array = this.graphics;
+				i++;
+				graphs = this.graphics;
 			}
-			while (num < array.Length);
+			while (i < graphs.Length);
 		}
 		return list.ToArray();
 	}
@@ -374,18 +373,18 @@ public class CProject : IDisposable {
 	/// An out-of-range index is ignored without any error.
 	/// </summary>
 	public void setGraphData(int i, CGraphData graph) {
-		CGraphData[] array = this.graphics;
-		if (i < array.Length && i >= 0) {
-			array[i] = graph;
+		CGraphData[] graphs = this.graphics;
+		if (i < graphs.Length && i >= 0) {
+			graphs[i] = graph;
 		}
 	}
 
 	public Boolean existsImagedGraph() {
 		int i = 0;
-		CGraphData[] array = this.graphics;
-		int count = array.Length;
+		CGraphData[] graphs = this.graphics;
+		int count = graphs.Length;
 		while (i < count) {
-			if (array[i].mBmp != null) {
+			if (graphs[i].mBmp != null) {
 				return true;
 			}
 			i++;
@@ -423,14 +422,14 @@ public class CProject : IDisposable {
 		double[] tempVal = null;
 		Array.Resize<double>(ref tempVal, gData.rxConstVal.Length);
 		String[] tempStr = (String[])gData.rxConstStr.Clone();
-		int i2 = 0;
+		int oldIndex = 0;
 		if (0 < tempName.Length) {
 			do {
-				tempName[i2] = gData.rxConstName[i2];
-				tempVal[i2] = gData.rxConstVal[i2];
-				i2++;
+				tempName[oldIndex] = gData.rxConstName[oldIndex];
+				tempVal[oldIndex] = gData.rxConstVal[oldIndex];
+				oldIndex++;
 			}
-			while (i2 < tempName.Length);
+			while (oldIndex < tempName.Length);
 		}
 		gData.setRXInfo(info);
 		for (int j = 0; j < gData.rxConstName.Length; j++) {
@@ -445,9 +444,9 @@ public class CProject : IDisposable {
 	}
 
 	public int getGraphOrder(int i) {
-		CGraphData[] array = this.graphics;
-		if (i < array.Length && i >= 0) {
-			return array[i].order;
+		CGraphData[] graphs = this.graphics;
+		if (i < graphs.Length && i >= 0) {
+			return graphs[i].order;
 		}
 		// An out-of-range index counts as a first occurrence.
 		return 1;
@@ -654,19 +653,17 @@ public class CProject : IDisposable {
 	/// </summary>
 	public unsafe String checkSign(CGraphData graph, String[] param, RXGraphInfo info, int constIndex, Boolean isN, double graphMin, double graphMax, String graphMessage, Boolean isLog, Boolean* isFailed) {
 		int paramNum = param.Length;
-		Boolean flag;
+		Boolean isEquation;
 		if (paramNum < 5) {
-			flag = false;
+			isEquation = false;
 		}
 		else {
-			flag = true;
+			isEquation = true;
 		}
-		Boolean isEquation = flag;
-		String result = "";
-		String text = result;
+		String text = "";
 		// A single entry holds no expectation, so nothing is checked.
 		if (paramNum == 1) {
-			return result;
+			return text;
 		}
 		// Three entries with a valid constant index are checked against the stored constant; any
 		// other shape is checked against the graph's min and max instead.
@@ -722,30 +719,30 @@ public class CProject : IDisposable {
 			}
 		}
 		else {
-			Boolean flag2;
+			Boolean expectPlus;
 			// Picks the sign column. N polarity uses param[1], or param[2] for a log equation. The
 			// other polarity uses param[2], or param[3] for a linear equation and param[4] for a
 			// log one.
 			if (isN) {
-				flag2 = param[1].Equals("+");
+				expectPlus = param[1].Equals("+");
 				if (isEquation && isLog) {
-					flag2 = param[2].Equals("+");
+					expectPlus = param[2].Equals("+");
 				}
 			}
 			else {
-				flag2 = param[2].Equals("+");
+				expectPlus = param[2].Equals("+");
 				if (isEquation) {
 					if (isLog) {
-						flag2 = param[4].Equals("+");
+						expectPlus = param[4].Equals("+");
 					}
 					else {
-						flag2 = param[3].Equals("+");
+						expectPlus = param[3].Equals("+");
 					}
 				}
 			}
 			// If either end of the graph range is on the wrong side, the check fails. For example,
 			// expecting "+" with min -1 and max 5 fails, while a range of 0 to 5 passes.
-			if (flag2) {
+			if (expectPlus) {
 				if (graphMin < 0.0 || graphMax < 0.0) {
 					*isFailed = true;
 					text = Environment.NewLine + "・" + graphMessage + " - -> +";
@@ -766,18 +763,18 @@ public class CProject : IDisposable {
 	/// </summary>
 	public CGraphData[] getXDeviceGraph(String deviceName) {
 		CGraphData[] arrayGraphData = new CGraphData[0];
-		int num = 0;
-		CGraphData[] array = this.graphics;
-		if (0 < array.Length) {
+		int i = 0;
+		CGraphData[] graphs = this.graphics;
+		if (0 < graphs.Length) {
 			do {
-				if (array[num].name.Equals(deviceName)) {
+				if (graphs[i].name.Equals(deviceName)) {
 					Array.Resize<CGraphData>(ref arrayGraphData, arrayGraphData.Length + 1);
-					arrayGraphData[arrayGraphData.Length - 1] = this.graphics[num];
+					arrayGraphData[arrayGraphData.Length - 1] = this.graphics[i];
 				}
-				num++;
-				array = this.graphics;
+				i++;
+				graphs = this.graphics;
 			}
-			while (num < array.Length);
+			while (i < graphs.Length);
 		}
 		return arrayGraphData;
 	}
@@ -788,29 +785,29 @@ public class CProject : IDisposable {
 	/// under several entries.
 	/// </summary>
 	public int[] getXGraphNums(String deviceName, String[] graphList) {
-		int[] array = new int[graphList.Length];
-		int num = 0;
-		int num2 = array.Length;
-		if (0 < num2) {
+		int[] counts = new int[graphList.Length];
+		int i = 0;
+		int listCount = counts.Length;
+		if (0 < listCount) {
 			do {
-				String text = graphList[num];
-				CGraphData[] array2 = this.graphics;
-				int num3 = 0;
-				int graphCount = array2.Length;
+				String text = graphList[i];
+				CGraphData[] graphs = this.graphics;
+				int j = 0;
+				int graphCount = graphs.Length;
 				if (0 < graphCount) {
 					do {
-						if (array2[num3].name.Contains(text)) {
-							array[num]++;
+						if (graphs[j].name.Contains(text)) {
+							counts[i]++;
 						}
-						num3++;
+						j++;
 					}
-					while (num3 < graphCount);
+					while (j < graphCount);
 				}
-				num++;
+				i++;
 			}
-			while (num < num2);
+			while (i < listCount);
 		}
-		return array;
+		return counts;
 	}
 
 	/// <summary>
@@ -818,9 +815,9 @@ public class CProject : IDisposable {
 	/// first mismatch and false for an empty list.
 	/// </summary>
 	public Boolean haveDifferentDeviceGraph() {
-		CGraphData[] array = this.graphics;
-		for (int num = 0; num < array.Length; num++) {
-			if (!array[num].rxInfo.getDeviceName().ToUpper().Equals(this.deviceName.ToUpper())) {
+		CGraphData[] graphs = this.graphics;
+		for (int i = 0; i < graphs.Length; i++) {
+			if (!graphs[i].rxInfo.getDeviceName().ToUpper().Equals(this.deviceName.ToUpper())) {
 				return true;
 			}
 		}
@@ -833,44 +830,39 @@ public class CProject : IDisposable {
 	/// the constant strings are filled the same way.
 	/// </summary>
 	public void setPrefixedFromVal() {
-		CGraphData[] array = this.graphics;
-		int num = 0;
-		if (0 < array.Length) {
+		CGraphData[] graphs = this.graphics;
+		int i = 0;
+		if (0 < graphs.Length) {
 			do {
-				CGraphData cGraphData = array[num];
-				if (String.IsNullOrEmpty(cGraphData.mXZeroPrefixed)) {
-					double mXZero = cGraphData.mXZero;
-					cGraphData.mXZeroPrefixed = mXZero.ToString();
+				CGraphData graph = graphs[i];
+				if (String.IsNullOrEmpty(graph.mXZeroPrefixed)) {
+					graph.mXZeroPrefixed = graph.mXZero.ToString();
 				}
-				if (String.IsNullOrEmpty(cGraphData.mXFullPrefixed)) {
-					double mXFull = cGraphData.mXFull;
-					cGraphData.mXFullPrefixed = mXFull.ToString();
+				if (String.IsNullOrEmpty(graph.mXFullPrefixed)) {
+					graph.mXFullPrefixed = graph.mXFull.ToString();
 				}
-				if (String.IsNullOrEmpty(cGraphData.mYZeroPrefixed)) {
-					double mYZero = cGraphData.mYZero;
-					cGraphData.mYZeroPrefixed = mYZero.ToString();
+				if (String.IsNullOrEmpty(graph.mYZeroPrefixed)) {
+					graph.mYZeroPrefixed = graph.mYZero.ToString();
 				}
-				if (String.IsNullOrEmpty(cGraphData.mYFullPrefixed)) {
-					double mYFull = cGraphData.mYFull;
-					cGraphData.mYFullPrefixed = mYFull.ToString();
+				if (String.IsNullOrEmpty(graph.mYFullPrefixed)) {
+					graph.mYFullPrefixed = graph.mYFull.ToString();
 				}
 				if (this.projectType == ProjectType.X) {
-					int i = 0;
-					int constCount = cGraphData.rxConstVal.Length;
+					int j = 0;
+					int constCount = graph.rxConstVal.Length;
 					if (0 < constCount) {
 						do {
-							if (String.IsNullOrEmpty(cGraphData.rxConstStr[i])) {
-								double num2 = cGraphData.rxConstVal[i];
-								cGraphData.rxConstStr[i] = num2.ToString();
+							if (String.IsNullOrEmpty(graph.rxConstStr[j])) {
+								graph.rxConstStr[j] = graph.rxConstVal[j].ToString();
 							}
-							i++;
+							j++;
 						}
-						while (i < constCount);
+						while (j < constCount);
 					}
 				}
-				num++;
+				i++;
 			}
-			while (num < array.Length);
+			while (i < graphs.Length);
 		}
 	}
 
@@ -880,16 +872,16 @@ public class CProject : IDisposable {
 	/// </summary>
 	private void releaseGraphics() {
 		int count = this.graphics.Length;
-		int num = 0;
+		int i = 0;
 		if (0 < count) {
 			do {
-				IDisposable disp = this.graphics[num];
+				IDisposable disp = this.graphics[i];
 				if (disp != null) {
 					disp.Dispose();
 				}
-				num++;
+				i++;
 			}
-			while (num < count);
+			while (i < count);
 		}
 		this.graphics = null;
 	}
