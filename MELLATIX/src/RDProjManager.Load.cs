@@ -96,7 +96,7 @@ public partial class RDProjManager
 	private void readProjectRecord(int id, byte[] data, CProject project)
 	{
 		string text = enc.GetString(data);
-		bool flag = data.Length > 0 && BitConverter.ToBoolean(data, 0);
+		bool boolValue = data.Length > 0 && BitConverter.ToBoolean(data, 0);
 		switch (id) {
 			case 0x10: project.setName(text); break;
 			case 0x11: project.changeProjectType(text); break;
@@ -107,19 +107,19 @@ public partial class RDProjManager
 			case 0x16: project.setRXDataSheetDate(text); break;
 			case 0x17: project.setRXModelName(text); break;
 			case 0x18: project.setRXTemperature(BitConverter.ToSingle(data, 0)); break;
-			case 0x19: project.setFrameVisible(flag); break;
-			case 0x1a: project.setPointVisible(flag); break;
-			case 0x1b: project.setVoidPointVisible(flag); break;
-			case 0x1c: project.setTraceMainVisible(flag); break;
-			case 0x1d: project.setTraceSubVisible(flag); break;
-			case 0x1e: project.setIsOutputLineVal(flag); break;
-			case 0x1f: project.setIsOnlyVoidRange(flag); break;
-			case 0x20: project.setIsCsv(flag); break;
-			case 0x21: project.setIsCommaSeparate(flag); break;
-			case 0x22: project.setIsVertical(flag); break;
-			case 0x23: project.setIsAutoDrawGraph(flag); break;
-			case 0x24: project.setIsAutoOpenFile(flag); break;
-			case 0x28: project.setIsOutputRange(flag); break;
+			case 0x19: project.setFrameVisible(boolValue); break;
+			case 0x1a: project.setPointVisible(boolValue); break;
+			case 0x1b: project.setVoidPointVisible(boolValue); break;
+			case 0x1c: project.setTraceMainVisible(boolValue); break;
+			case 0x1d: project.setTraceSubVisible(boolValue); break;
+			case 0x1e: project.setIsOutputLineVal(boolValue); break;
+			case 0x1f: project.setIsOnlyVoidRange(boolValue); break;
+			case 0x20: project.setIsCsv(boolValue); break;
+			case 0x21: project.setIsCommaSeparate(boolValue); break;
+			case 0x22: project.setIsVertical(boolValue); break;
+			case 0x23: project.setIsAutoDrawGraph(boolValue); break;
+			case 0x24: project.setIsAutoOpenFile(boolValue); break;
+			case 0x28: project.setIsOutputRange(boolValue); break;
 		}
 	}
 
@@ -143,7 +143,7 @@ public partial class RDProjManager
 			return;
 		}
 		string text = enc.GetString(data);
-		bool flag = data.Length > 0 && BitConverter.ToBoolean(data, 0);
+		bool boolValue = data.Length > 0 && BitConverter.ToBoolean(data, 0);
 		double[] doubles = new double[data.Length / 8];
 		Buffer.BlockCopy(data, 0, doubles, 0, doubles.Length * 8);
 		int[] ints = new int[data.Length / 4];
@@ -161,7 +161,7 @@ public partial class RDProjManager
 				break;
 			case 0x104: g.scale = doubles[0]; break;
 			case 0x105: g.angle = BitConverter.ToSingle(data, 0); break;
-			case 0x106: g.isResize = flag; break;
+			case 0x106: g.isResize = boolValue; break;
 			case 0x107: g.mChartType = ints[0]; break;
 			case 0x108: g.mPulseType = ints[0]; break;
 			case 0x109: g.mXZero = doubles[0]; break;
@@ -169,20 +169,20 @@ public partial class RDProjManager
 			case 0x10B: g.mXZeroPrefixed = text; break;
 			case 0x10C: g.mXFullPrefixed = text; break;
 			case 0x10D: g.mXUnit = text; break;
-			case 0x10E: g.mXLog = flag; break;
+			case 0x10E: g.mXLog = boolValue; break;
 			case 0x10F: g.mYZero = doubles[0]; break;
 			case 0x110: g.mYFull = doubles[0]; break;
 			case 0x111: g.mYZeroPrefixed = text; break;
 			case 0x112: g.mYFullPrefixed = text; break;
 			case 0x113: g.mYUnit = text; break;
-			case 0x114: g.mYLog = flag; break;
-			case 0x115: g.isEditedPlotNum = flag; break;
+			case 0x114: g.mYLog = boolValue; break;
+			case 0x115: g.isEditedPlotNum = boolValue; break;
 			case 0x116: g.mDecimalPlacesNumX = text; break;
 			case 0x117: g.mDecimalPlacesNumY = text; break;
-			case 0x118: g.mSameDecNum = flag; break;
+			case 0x118: g.mSameDecNum = boolValue; break;
 			case 0x119: g.decadePt = ints[0]; break;
 			case 0x11A: g.recommendedPt = ints[0]; break;
-			case 0x11B: g.isXLinear = flag; break;
+			case 0x11B: g.isXLinear = boolValue; break;
 			case 0x11C: Array.Copy(doubles, g.isoParams, Math.Min(doubles.Length, g.isoParams.Length)); break;
 			case 0x11D: g.xAxis = ints; break;
 			case 0x11E: g.yAxis = ints; break;

@@ -66,39 +66,39 @@ public partial class RDProjManager {
                     short varID = (short)BitConverter.ToUInt16(orgBinaryArray, i - 2);
                     Debug.WriteLine("varID = " + varID);
                     int length = (int)BitConverter.ToUInt32(orgBinaryArray, i);
-                    int len = i + 4;
+                    int dataStart = i + 4;
                     Debug.WriteLine("length = " + length);
 
                     if (varID == searchVarID) {
                         //数値データの格納
-                        Debug.WriteLine(len);
-                        int num4;
+                        Debug.WriteLine(dataStart);
+                        int k;
                         int byteCount = enc.GetByteCount(strData);
-                        var numArray5 = BitConverter.GetBytes(byteCount);
-                        for (num4 = 0; num4 < numArray5.Length; num4++) {
-                            orgBinaryArray[(len - 4) + num4] = numArray5[num4];
+                        var lengthBytes = BitConverter.GetBytes(byteCount);
+                        for (k = 0; k < lengthBytes.Length; k++) {
+                            orgBinaryArray[(dataStart - 4) + k] = lengthBytes[k];
                         }
                         //元排列の長さ
-                        int length2 = orgBinaryArray.Length;
+                        int orgLength = orgBinaryArray.Length;
 
                         //stringData のlength分、要素が減る
                         //詰める
-                        Array.Copy(orgBinaryArray, len + length, orgBinaryArray, len, length2 - len - length);
+                        Array.Copy(orgBinaryArray, dataStart + length, orgBinaryArray, dataStart, orgLength - dataStart - length);
 
                         //要素の長さを変更する
-                        Array.Resize<byte>(ref orgBinaryArray, length2 - length);
+                        Array.Resize<byte>(ref orgBinaryArray, orgLength - length);
 
                         //配列の長さを格納
-                        int num5 = orgBinaryArray.Length;
+                        int cutLength = orgBinaryArray.Length;
                         //stringDataの長さにすると、元の要素数+stringData.LengthになってしまうのでLengthを格納する。
                         //これは、ヘッダ側で変更場所がLengthで指定されているのでデータ自体は何でもいい。
-                        Array.Resize<byte>(ref orgBinaryArray, byteCount + num5);
+                        Array.Resize<byte>(ref orgBinaryArray, byteCount + cutLength);
 
                         //要素数を後ろにずらす
-                        Array.Copy(orgBinaryArray, len, orgBinaryArray, byteCount + len, num5 - len);
-                        byte[] numArray6 = enc.GetBytes(strData);
-                        for (int num6 = 0; num6 < byteCount; num6++) {
-                            orgBinaryArray[num6 + len] = numArray6[num6];
+                        Array.Copy(orgBinaryArray, dataStart, orgBinaryArray, byteCount + dataStart, cutLength - dataStart);
+                        byte[] strBytes = enc.GetBytes(strData);
+                        for (int j = 0; j < byteCount; j++) {
+                            orgBinaryArray[j + dataStart] = strBytes[j];
                         }
                         break;
                     }
@@ -117,9 +117,9 @@ public partial class RDProjManager {
             output = new FileStream(fileName, FileMode.Create);
             var writer = new BinaryWriter(output);
             for (int i = 0; i < rdDataArray.Length; i++) {
-                var data3 = rdDataArray[i];
-                if (data3.length != -1) {
-                    writer.Write(data3.id);
+                var record = rdDataArray[i];
+                if (record.length != -1) {
+                    writer.Write(record.id);
                     writer.Write(rdDataArray[i].varID);
                     writer.Write(rdDataArray[i].length);
                 }
@@ -153,19 +153,19 @@ public partial class RDProjManager {
 
     private float getVersionNum()
     {
-        float num;
+        float version;
         char[] separator = { '.' };
-        string[] strArray = Application.ProductVersion.Split(separator);
-        string s = strArray[0] + "." + strArray[1];
-        float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out num);
-        return num;
+        string[] parts = Application.ProductVersion.Split(separator);
+        string s = parts[0] + "." + parts[1];
+        float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out version);
+        return version;
     }
 
     private void addRDData(int id, int varID, int length, byte[] param)
     {
-        int num = rdDataArray.Length;
-        Array.Resize<RDData>(ref rdDataArray, num + 1);
-        rdDataArray[num] = new RDData(id, (short)varID, length, param);
+        int count = rdDataArray.Length;
+        Array.Resize<RDData>(ref rdDataArray, count + 1);
+        rdDataArray[count] = new RDData(id, (short)varID, length, param);
     }
 
     public RDProjManager()
@@ -188,35 +188,35 @@ public partial class RDProjManager {
 
     private byte[] dataToByte(byte[] binaryArray, short varID, int length, ref int idx)
     {
-        int num = 1;
+        int elementSize = 1;
         switch (varID) {
             case 3: {
-                    num = 2;
+                    elementSize = 2;
                     break;
                 }
             case 4: {
-                    num = 4;
+                    elementSize = 4;
                     break;
                 }
             case 5: {
-                    num = 4;
+                    elementSize = 4;
                     break;
                 }
             case 6: {
-                    num = 4;
+                    elementSize = 4;
                     break;
                 }
             case 7: {
-                    num = 8;
+                    elementSize = 8;
                     break;
                 }
         }
-        int index = num * length;
-        byte[] buffer = new byte[index];
-        for (int i = 0; i < index; i++) {
+        int byteCount = elementSize * length;
+        byte[] buffer = new byte[byteCount];
+        for (int i = 0; i < byteCount; i++) {
             buffer[i] = binaryArray[idx + i];
         }
-        idx += index;
+        idx += byteCount;
         return buffer;
     }
 
