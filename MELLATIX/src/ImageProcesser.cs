@@ -153,12 +153,12 @@ public class ImageProcesser {
     }
     public int getArrayMax(int[] intArray)
     {
-        int check = 0, i, num4 = intArray.Length;
-        for (i = 0; i < num4; i++) {
-            int num3 = intArray[i];
-            check = (num3 <= check) ? check : num3;
+        int max = 0, i, length = intArray.Length;
+        for (i = 0; i < length; i++) {
+            int value = intArray[i];
+            max = (value <= max) ? max : value;
         }
-        return check;
+        return max;
     }
 
     // Pixels of bmp as 32bpp ARGB values, row by row.
