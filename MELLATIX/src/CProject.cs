@@ -761,13 +761,13 @@ public class CProject : IDisposable {
 	/// Matches names exactly and case-sensitively. The result grows by one slot per match and keeps
 	/// the project's order.
 	/// </summary>
-	public CGraphData[] getXDeviceGraph(String deviceName) {
+	public CGraphData[] getXDeviceGraph(String graphName) {
 		CGraphData[] arrayGraphData = new CGraphData[0];
 		int i = 0;
 		CGraphData[] graphs = this.graphics;
 		if (0 < graphs.Length) {
 			do {
-				if (graphs[i].name.Equals(deviceName)) {
+				if (graphs[i].name.Equals(graphName)) {
 					Array.Resize<CGraphData>(ref arrayGraphData, arrayGraphData.Length + 1);
 					arrayGraphData[arrayGraphData.Length - 1] = this.graphics[i];
 				}
