@@ -792,8 +792,7 @@ namespace MELLATIX
 				if (this.numThresholdGroup.Value == (decimal)threshold)
 				{
 					this.numThresholdGroup.Value = (decimal)threshold;
-					decimal value = this.numThresholdGroup.Value * groupScale * multiplier;
-					this.numDiffThreshold.Value = value;
+					this.numDiffThreshold.Value = this.numThresholdGroup.Value * groupScale * multiplier;
 					this.decideForeBack();
 					return;
 				}
