@@ -340,20 +340,20 @@ namespace MELLATIX
 			else
 			{
 				CGraphData data = this.graphData;
-				int mChartType = data.mChartType;
-				if (mChartType == 0)
+				int chartType = data.mChartType;
+				if (chartType == 0)
 				{
-					Point[][] mPlotPoints = data.mPlotPoints;
-					if (mPlotPoints.Length <= 1)
+					Point[][] plotPoints = data.mPlotPoints;
+					if (plotPoints.Length <= 1)
 					{
 						pointNum = this.getPlotPointNum();
 					}
 					else
 					{
-						pointNum = mPlotPoints[0].Length;
+						pointNum = plotPoints[0].Length;
 					}
 				}
-				else if (mChartType == 1)
+				else if (chartType == 1)
 				{
 					pointNum = this.getPlotPointNum();
 				}
