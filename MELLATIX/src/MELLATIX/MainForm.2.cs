@@ -652,12 +652,12 @@ namespace MELLATIX
 			child.Left = parent.Left;
 		}
 
-		private void fitRightWidth(Control parent, Control child)
+		private void fitRightWidth(Control child, Control panel)
 		{
-			int parentRight = parent.Width + parent.Left;
-			if (child.Width < parentRight)
+			int rightEdge = child.Width + child.Left;
+			if (panel.Width < rightEdge)
 			{
-				child.Width = parent.Left + parent.Width;
+				panel.Width = child.Left + child.Width;
 			}
 		}
 
@@ -687,18 +687,18 @@ namespace MELLATIX
 			}
 		}
 
-		private void setFontSizeFitPanel(Control right, Control left)
+		private void setFontSizeFitPanel(Control child, Control panel)
 		{
-			int rightEdge = right.Width + right.Left;
-			if (left.Width < rightEdge)
+			int rightEdge = child.Width + child.Left;
+			if (panel.Width < rightEdge)
 			{
-				while (right.Font.Size > 1f)
+				while (child.Font.Size > 1f)
 				{
-					float size = right.Font.Size;
-					FontFamily fontFamily = right.Font.FontFamily;
-					right.Font = new Font(fontFamily, size - 1f);
-					rightEdge = right.Width + right.Left;
-					if (left.Width >= rightEdge)
+					float size = child.Font.Size;
+					FontFamily fontFamily = child.Font.FontFamily;
+					child.Font = new Font(fontFamily, size - 1f);
+					rightEdge = child.Width + child.Left;
+					if (panel.Width >= rightEdge)
 					{
 						break;
 					}
