@@ -95,8 +95,7 @@ namespace MELLATIX
 		void convertScaleVal(CGraphData graph)
 		{
 			
-			string fieldStr = gScaleTxtBox.Text;
-			if (double.TryParse(fieldStr, out graph.scale))
+			if (double.TryParse(gScaleTxtBox.Text, out graph.scale))
 			{
 				if (graph.scale < 0.2)
 				{
@@ -266,19 +265,11 @@ namespace MELLATIX
 		}
 		void Adjustment_ComponentLocation( ){
 			
-			System.Drawing.Point loc1 = this.traceLineMCheckBox.Location;
-			System.Drawing.Size size1 = this.traceLineMCheckBox.Size;
-			this.traceLineSCheckBox.Left = size1.Width+loc1.X;
-			System.Drawing.Point loc2 = this.traceLineSCheckBox.Location;
-			System.Drawing.Size size2 = this.traceLineSCheckBox.Size;
-			this.traceLineDCheckBox.Left = size2.Width+loc2.X;
-			System.Drawing.Point loc3 = this.traceLineSCheckBox.Location;
-			this.plotCheckBox.Left = loc3.X;
-			System.Drawing.Point loc4 = this.traceLineDCheckBox.Location;
-			this.invalidCheckBox.Left = loc4.X;
-			System.Drawing.Point loc5 = this.traceLineDCheckBox.Location;
-			System.Drawing.Size size3 = this.traceLineDCheckBox.Size;
-			this.axisCheckBox.Left = size3.Width+loc5.X;
+			this.traceLineSCheckBox.Left = this.traceLineMCheckBox.Size.Width+this.traceLineMCheckBox.Location.X;
+			this.traceLineDCheckBox.Left = this.traceLineSCheckBox.Size.Width+this.traceLineSCheckBox.Location.X;
+			this.plotCheckBox.Left = this.traceLineSCheckBox.Location.X;
+			this.invalidCheckBox.Left = this.traceLineDCheckBox.Location.X;
+			this.axisCheckBox.Left = this.traceLineDCheckBox.Size.Width+this.traceLineDCheckBox.Location.X;
 
 		}
 		
