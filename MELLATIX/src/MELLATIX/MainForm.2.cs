@@ -340,20 +340,20 @@ namespace MELLATIX
 			else
 			{
 				CGraphData data = this.graphData;
-				int mChartType = data.mChartType;
-				if (mChartType == 0)
+				int chartType = data.mChartType;
+				if (chartType == 0)
 				{
-					Point[][] mPlotPoints = data.mPlotPoints;
-					if (mPlotPoints.Length <= 1)
+					Point[][] plotPoints = data.mPlotPoints;
+					if (plotPoints.Length <= 1)
 					{
 						pointNum = this.getPlotPointNum();
 					}
 					else
 					{
-						pointNum = mPlotPoints[0].Length;
+						pointNum = plotPoints[0].Length;
 					}
 				}
-				else if (mChartType == 1)
+				else if (chartType == 1)
 				{
 					pointNum = this.getPlotPointNum();
 				}
@@ -652,12 +652,12 @@ namespace MELLATIX
 			child.Left = parent.Left;
 		}
 
-		private void fitRightWidth(Control parent, Control child)
+		private void fitRightWidth(Control child, Control panel)
 		{
-			int parentRight = parent.Width + parent.Left;
-			if (child.Width < parentRight)
+			int rightEdge = child.Width + child.Left;
+			if (panel.Width < rightEdge)
 			{
-				child.Width = parent.Left + parent.Width;
+				panel.Width = child.Left + child.Width;
 			}
 		}
 
@@ -687,18 +687,18 @@ namespace MELLATIX
 			}
 		}
 
-		private void setFontSizeFitPanel(Control right, Control left)
+		private void setFontSizeFitPanel(Control child, Control panel)
 		{
-			int rightEdge = right.Width + right.Left;
-			if (left.Width < rightEdge)
+			int rightEdge = child.Width + child.Left;
+			if (panel.Width < rightEdge)
 			{
-				while (right.Font.Size > 1f)
+				while (child.Font.Size > 1f)
 				{
-					float size = right.Font.Size;
-					FontFamily fontFamily = right.Font.FontFamily;
-					right.Font = new Font(fontFamily, size - 1f);
-					rightEdge = right.Width + right.Left;
-					if (left.Width >= rightEdge)
+					float size = child.Font.Size;
+					FontFamily fontFamily = child.Font.FontFamily;
+					child.Font = new Font(fontFamily, size - 1f);
+					rightEdge = child.Width + child.Left;
+					if (panel.Width >= rightEdge)
 					{
 						break;
 					}
@@ -792,8 +792,7 @@ namespace MELLATIX
 				if (this.numThresholdGroup.Value == (decimal)threshold)
 				{
 					this.numThresholdGroup.Value = (decimal)threshold;
-					decimal value = this.numThresholdGroup.Value * groupScale * multiplier;
-					this.numDiffThreshold.Value = value;
+					this.numDiffThreshold.Value = this.numThresholdGroup.Value * groupScale * multiplier;
 					this.decideForeBack();
 					return;
 				}
