@@ -65,9 +65,8 @@ namespace MELLATIX
                 System.Windows.Forms.IDataObject clipBoardData = Clipboard.GetDataObject();
                 if (clipBoardData != null)
                 {
-                    Status status = appStatus;
-                    if ((status != Status.editProject) &&
-                        (status != Status.trimming) &&
+                    if ((appStatus != Status.editProject) &&
+                        (appStatus != Status.trimming) &&
                         clipBoardData.GetDataPresent(DataFormats.Bitmap))
                     {
                         loadImageBmp((Bitmap)clipBoardData.GetData(DataFormats.Bitmap));
@@ -164,19 +163,19 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 		private void  logXDiff(int nowIndex, int prevIndex)
 		{
 			int[] trace = graphData.getActiveTrace();
-			((System.Collections.IList) xDiff).Add((System.Int32) (trace[nowIndex] - trace[prevIndex]));
-			if (((System.Collections.ICollection) xDiff).Count > 5)
+			xDiff.Add(trace[nowIndex] - trace[prevIndex]);
+			if (xDiff.Count > 5)
 				xDiff.RemoveAt(0);
 		}
 		private int getXDiffAverage()
 		{
 			double sum = 0.0;
-			System.Collections.IEnumerator enu = ((System.Collections.IEnumerable) xDiff).GetEnumerator();
+			System.Collections.IEnumerator enu = xDiff.GetEnumerator();
 			while (enu.MoveNext())
 			{
 				sum = (int) enu.Current + sum;
 			}
-			sum = sum / ((System.Collections.ICollection) xDiff).Count;
+			sum = sum / xDiff.Count;
 			return Util.roundToInt(sum);
 		}
         private bool isCollideAxis(int p, int[] axis)
@@ -233,7 +232,6 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 		private void  drawAdjustLine(Graphics g, bool radioCheck, int left, int top, int right, int bottom, int diffLR, int diffTB)
 		{
 			Pen pen1 = null;
-            Color color;
 
 			switch (appStatus)
 			{
@@ -242,8 +240,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 					pen1.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                     if (radioCheck == true)
                     {
-                        color = Color.Red;
-                        pen1.Color = color;
+                        pen1.Color = Color.Red;
                     }
 					break;
 					
@@ -251,8 +248,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
                     pen1 = new Pen(Color.Blue, 1.0f);
                     if (radioCheck == true)
                     {
-                        color = Color.Aqua;
-                        pen1.Color = color;
+                        pen1.Color = Color.Aqua;
                     }
                     float[] pat = new float[2];
                     pat[0] = 5;
@@ -309,7 +305,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
         }
 		private void  drawPreview(CGraphData graph)
 		{
-			Bitmap bmp = (Bitmap) graph.mBmp;
+			Bitmap bmp = graph.mBmp;
 			
 			if (bmp == null)
 			{
@@ -391,8 +387,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			yZeroTextBox.Text = graphData.mYZeroPrefixed;
 			yFullTextBox.Text = graphData.mYFullPrefixed;
 
-            int decPT = graphData.decadePt;
-            decadePtTextBox.Text = decPT.ToString();
+            decadePtTextBox.Text = graphData.decadePt.ToString();
             xUnitComboBox.SelectedIndex = xUnitComboBox.FindString(graphData.mXUnit);
 			yUnitComboBox.SelectedIndex = yUnitComboBox.FindString(graphData.mYUnit);
             decNumComboBox.SelectedIndex = decNumComboBox.FindString(graphData.mDecimalPlacesNumX);
@@ -745,17 +740,14 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			// ■プロジェクトのタイプの変更
 			if (project.existsImagedGraph() == true && Util.showOKCancelDialog(messageLang.getString("TraM0021_deleteallgraph")) == false)
 			{
-				int itemCount;
-				
-				itemCount = typeComboBox.FindString(project.getProjectTypeStr());
-				typeComboBox.SelectedIndex = itemCount;
+				typeComboBox.SelectedIndex = typeComboBox.FindString(project.getProjectTypeStr());
 				return ;
 			}
 			
 			// フォームを更新
             if (pictGraph.Image != null)
             {
-                IDisposable d = (IDisposable)pictGraph.Image;
+                IDisposable d = pictGraph.Image;
                 if (d != null)
                 {
                     d.Dispose();
@@ -936,9 +928,7 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 			// プロジェクトの機種の切り替え
 			if (project.existsImagedGraph() == true && Util.showOKCancelDialog(messageLang.getString("TraM0021_deleteallgraph")) == false)
 			{
-				int itemCount;
-				itemCount = rxGenerator.getDeviceIndex(project.getDeviceName());
-				deviceComboBox.SelectedIndex = itemCount;
+				deviceComboBox.SelectedIndex = rxGenerator.getDeviceIndex(project.getDeviceName());
 				return ;
 			}
 			

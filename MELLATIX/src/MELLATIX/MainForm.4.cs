@@ -53,8 +53,7 @@ namespace MELLATIX
                     oldPreviewIndex = graphListView.SelectedItems[0].Index;
                     graphData = project.getGraphData(selectIndex);
                     this.gScaleTxtBox.Text = graphData.scale.ToString();
-                    CGraphData leGraphData = graphData;
-                    if ((leGraphData != null) && (leGraphData.mBmp != null))
+                    if ((graphData != null) && (graphData.mBmp != null))
                     {
                         scaledBmp?.Dispose();
                         //この２つがないと縮小表示された値をクリックするとメモリが死ぬAPI処理上の問題なのかな
@@ -64,8 +63,8 @@ namespace MELLATIX
 
                         scaledBmp = new Bitmap(
                         graphData.mBmp,
-                        Util.roundToInt((double)((long)graphData.mBmp.Width * graphData.scale)),
-                        Util.roundToInt((double)((long)graphData.mBmp.Height * graphData.scale))
+                        Util.roundToInt(graphData.mBmp.Width * graphData.scale),
+                        Util.roundToInt(graphData.mBmp.Height * graphData.scale)
                     );
                         scaleChange();
                         drawGraph(true);
@@ -932,8 +931,7 @@ namespace MELLATIX
         {
             for (int i = deleteIndex; i < traceCount - 1; i++)
             {
-                int num = i + 1;
-                graphData.mSweep2Label[i].Text = num.ToString();
+                graphData.mSweep2Label[i].Text = (i + 1).ToString();
                 graphData.mSweep2TextBox[i].TabIndex = i;
                 if (i == 0)
                 {
@@ -998,8 +996,7 @@ namespace MELLATIX
                     // リストを再描画するために削除して再度追加する
                     for (int i = selectedIndex; i < traceCount - 2; i++)
                     {
-                        int num = i + 1;
-                        traceListBox.Items[i] = num;
+                        traceListBox.Items[i] = i + 1;
                     }
                     traceListBox.Items.RemoveAt(traceCount - 1);
                     traceListBox_SelectedIndexChanged(traceListBox, EventArgs.Empty);
