@@ -528,34 +528,34 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 		{
 			if (graphListView.SelectedItems.Count == 1)
 			{
-				int itemCount = graphListView.SelectedItems[0].Index;
-				if (Util.showOKCancelDialog((itemCount + 1) + messageLang.getString("TraM0020_deletegraphdata")))
+				int selectIndex = graphListView.SelectedItems[0].Index;
+				if (Util.showOKCancelDialog((selectIndex + 1) + messageLang.getString("TraM0020_deletegraphdata")))
 				{
-					project.deleteGraph(itemCount);
+					project.deleteGraph(selectIndex);
 					
 					isGraphListRemoved = true;//InitialToGraph()を読ませないため
 					graphListView.Items.Remove(graphListView.SelectedItems[0]);
 					isGraphListRemoved = false;
 					
-					int listCount;
+					int listIndex;
 					int graphId = 0;
-					listCount = itemCount;
-					if (itemCount < graphListView.Items.Count)
+					listIndex = selectIndex;
+					if (selectIndex < graphListView.Items.Count)
 					{
 						do 
 						{
-							int.TryParse(graphListView.Items[listCount].SubItems[0].Text, out graphId);
-							graphListView.Items[listCount].SubItems[0].Text = (graphId - 1).ToString();
+							int.TryParse(graphListView.Items[listIndex].SubItems[0].Text, out graphId);
+							graphListView.Items[listIndex].SubItems[0].Text = (graphId - 1).ToString();
 							
-							listCount++;
+							listIndex++;
 						}
-						while (listCount < graphListView.Items.Count);
+						while (listIndex < graphListView.Items.Count);
 					}
 					
 					int newGraphId;
-					newGraphId = itemCount;
-					if (itemCount == graphListView.Items.Count)
-						newGraphId = itemCount - 1;
+					newGraphId = selectIndex;
+					if (selectIndex == graphListView.Items.Count)
+						newGraphId = selectIndex - 1;
 					project.setCurrentID(newGraphId);
 					if (project.getGraphCount() >= 1)
 					{
@@ -971,14 +971,14 @@ private void  MainForm_MouseWheel(Object sender, System.Windows.Forms.MouseEvent
 		{
 			if (rxGenerator != null)
 			{
-				int itemCount;
+				int i;
 				string[] graphList = rxGenerator.getRXGraphList(project.getDeviceName(), true);
-				for(itemCount = 0;itemCount < graphList.Length;itemCount++){
-					project.addGraph(graphList[itemCount]);
-					project.setGraphRXInfo(itemCount, rxGenerator.getRXGraphInfo(project.getDeviceName(), graphList[itemCount]));
+				for(i = 0;i < graphList.Length;i++){
+					project.addGraph(graphList[i]);
+					project.setGraphRXInfo(i, rxGenerator.getRXGraphInfo(project.getDeviceName(), graphList[i]));
 					
-					graphListView.Items.Add((itemCount + 1).ToString());
-                    graphListView.Items[itemCount].SubItems.Add(graphList[itemCount]);
+					graphListView.Items.Add((i + 1).ToString());
+                    graphListView.Items[i].SubItems.Add(graphList[i]);
 				}
 			}
 		}

@@ -14,15 +14,15 @@ namespace MELLATIX
     // Description:フォーム本体
     public partial class MainForm : System.Windows.Forms.Form
     {
-        private void changeXDeviceEnabled(bool flag)
+        private void changeXDeviceEnabled(bool enabled)
         {
-            deviceComboBox.Enabled = flag;
-            deviceNameLabel.Enabled = flag;
-            constPanel.Enabled = flag;
-            constLabel.Enabled = flag;
-            scaleInfoPanel.Enabled = flag;
-            scaleInfoLabel.Enabled = flag;
-            outputScaleInfoCheckBox.Enabled = !flag;
+            deviceComboBox.Enabled = enabled;
+            deviceNameLabel.Enabled = enabled;
+            constPanel.Enabled = enabled;
+            constLabel.Enabled = enabled;
+            scaleInfoPanel.Enabled = enabled;
+            scaleInfoLabel.Enabled = enabled;
+            outputScaleInfoCheckBox.Enabled = !enabled;
         }
 
         private void Category2Btn_Click(object sender, EventArgs e)
@@ -123,13 +123,13 @@ namespace MELLATIX
             saveGraphRangeData(6);
         }
 
-        private void saveGraphRangeData(int num)
+        private void saveGraphRangeData(int fieldNo)
         {
             if (!changingGraph && project.getProjectType() == ProjectType.X)
             {
                 if (graphListView.SelectedItems.Count == 1)
                 {
-                    switch (num)
+                    switch (fieldNo)
                     {
                         case 0:
                             graphData.mXRangeMin = xRangeMinTextBox.Text;
@@ -739,34 +739,34 @@ namespace MELLATIX
             return w.ToString().Length;
         }
 
-        private void setGraphAreaUIEnable(bool flag)
+        private void setGraphAreaUIEnable(bool enabled)
         {
             if (this.licenseData.isEnabledApp())
             {
-                showPictBtn.Enabled = flag;
-                leftRadioButton.Enabled = flag;
-                topRadioButton.Enabled = flag;
-                rightRadioButton.Enabled = flag;
-                bottomRadioButton.Enabled = flag;
-                upArrowButton.Enabled = flag;
-                leftArrowButton.Enabled = flag;
-                rightArrowButton.Enabled = flag;
-                downArrowButton.Enabled = flag;
-                decideGraphAreaButton.Enabled = flag;
-                cancelAdjustButton.Enabled = flag;
-                threePButton.Enabled = flag;
-                areaDetectButton.Enabled = flag;
-                areaDetectFrameButton.Enabled = flag;
-                btnFitDecade.Enabled = flag && graphData.mXLog;
-                decadePtTextBox.Enabled = flag && graphData.mXLog;
-                xZeroTextBox.Enabled = flag;
-                xFullTextBox.Enabled = flag;
-                xUnitComboBox.Enabled = flag;
-                xScaleComboBox.Enabled = flag;
-                yZeroTextBox.Enabled = flag;
-                yFullTextBox.Enabled = flag;
-                yUnitComboBox.Enabled = flag;
-                yScaleComboBox.Enabled = flag;
+                showPictBtn.Enabled = enabled;
+                leftRadioButton.Enabled = enabled;
+                topRadioButton.Enabled = enabled;
+                rightRadioButton.Enabled = enabled;
+                bottomRadioButton.Enabled = enabled;
+                upArrowButton.Enabled = enabled;
+                leftArrowButton.Enabled = enabled;
+                rightArrowButton.Enabled = enabled;
+                downArrowButton.Enabled = enabled;
+                decideGraphAreaButton.Enabled = enabled;
+                cancelAdjustButton.Enabled = enabled;
+                threePButton.Enabled = enabled;
+                areaDetectButton.Enabled = enabled;
+                areaDetectFrameButton.Enabled = enabled;
+                btnFitDecade.Enabled = enabled && graphData.mXLog;
+                decadePtTextBox.Enabled = enabled && graphData.mXLog;
+                xZeroTextBox.Enabled = enabled;
+                xFullTextBox.Enabled = enabled;
+                xUnitComboBox.Enabled = enabled;
+                xScaleComboBox.Enabled = enabled;
+                yZeroTextBox.Enabled = enabled;
+                yFullTextBox.Enabled = enabled;
+                yUnitComboBox.Enabled = enabled;
+                yScaleComboBox.Enabled = enabled;
             }
         }
 
@@ -833,8 +833,8 @@ namespace MELLATIX
         }
         private void addTrace(bool switchTrace)
         {
-            int num = traceListBox.Items.Count;
-            traceListBox.Items.Add(num + 1);
+            int newIndex = traceListBox.Items.Count;
+            traceListBox.Items.Add(newIndex + 1);
             switch (graphData.mChartType)
             {
                 case 0:
@@ -847,9 +847,9 @@ namespace MELLATIX
             }
             if (graphData.getTraceCount() > 1)
             {
-                int lastTop = graphData.mSweep2Label[num - 1].Top;
-                System.Windows.Forms.Label label = graphData.mSweep2Label[num];
-                System.Windows.Forms.TextBox sweep2TextBox = graphData.mSweep2TextBox[num];
+                int lastTop = graphData.mSweep2Label[newIndex - 1].Top;
+                System.Windows.Forms.Label label = graphData.mSweep2Label[newIndex];
+                System.Windows.Forms.TextBox sweep2TextBox = graphData.mSweep2TextBox[newIndex];
                 sweep2TextBox.Enter += new System.EventHandler(s2TextBoxModel_Enter);
                 sweep2TextBox.TextChanged += new System.EventHandler(s2TextBoxModel_TextChanged);
                 this.sweep2Panel.Controls.Add(label);
@@ -862,7 +862,7 @@ namespace MELLATIX
             }
             if (switchTrace)
             {
-                traceListBox.SetSelected(num, true);
+                traceListBox.SetSelected(newIndex, true);
             }
         }
         private void updateActivePlot()
