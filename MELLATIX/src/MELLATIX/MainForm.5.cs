@@ -594,8 +594,6 @@ namespace MELLATIX
         /// <param name="flag">true:有効、false:無効</param>
         private void setPlotModeButtonEnable(bool flag)
         {
-            int num = 1;
-            int num1 = 0;
             if (flag)
             {
                 plotNumBox.ReadOnly = false;
@@ -606,12 +604,12 @@ namespace MELLATIX
             }
             if (!plotNumBox.ReadOnly && graphData.mChartType == 0)
             {
-                plotNumBox.Increment = num;
+                plotNumBox.Increment = 1;
                 plotNumBox.BackColor = SystemColors.Window;
             }
             else
             {
-                plotNumBox.Increment = num1;
+                plotNumBox.Increment = 0;
                 plotNumBox.BackColor = SystemColors.Control;
             }
             if (flag)
@@ -628,8 +626,7 @@ namespace MELLATIX
                 {
                     plotNumBox.Enabled = false;
                     plotRetryButton.Enabled = false;
-                    bool length0 = graphData.getActivePlotsLength() > 0;
-                    addPointButton.Enabled = length0;
+                    addPointButton.Enabled = graphData.getActivePlotsLength() > 0;
                     return;
                 }
             }
@@ -699,8 +696,7 @@ namespace MELLATIX
         {
             if (string.IsNullOrEmpty(plotNumBox.Text))
             {
-                decimal value = plotNumBox.Value;
-                plotNumBox.Text = value.ToString();
+                plotNumBox.Text = plotNumBox.Value.ToString();
             }
         }
 
