@@ -62,7 +62,7 @@ namespace MELLATIX
 
         private void cancelTrace()
         {
-            bool flag;
+            bool hasPlots;
             if (appStatus != Status.traceAreaSelect && appStatus != Status.deleteAreaSelect)
             {
                 graphData.loadTemp();
@@ -84,10 +84,10 @@ namespace MELLATIX
                 upTraceButton.Enabled = true;
                 downTraceButton.Enabled = true;
                 chartTypeCmbBox.Enabled = true;
-                flag = plotListView.Items.Count > 0;
-                addPointButton.Enabled = flag;
-                setPlotMoveUIEnabled(flag);
-                plotListView.Enabled = flag;
+                hasPlots = plotListView.Items.Count > 0;
+                addPointButton.Enabled = hasPlots;
+                setPlotMoveUIEnabled(hasPlots);
+                plotListView.Enabled = hasPlots;
                 addTraceButton.Text = messageLang.getString("TraB0002_addtrace");
             }
             else
@@ -234,11 +234,11 @@ namespace MELLATIX
         {
             if (traceListBox.SelectedItems.Count == 1 && graphData.getTraceCount() >= 2)
             {
-                int items = traceListBox.SelectedIndex;
-                int index = items + moveVal;
+                int selectedIndex = traceListBox.SelectedIndex;
+                int index = selectedIndex + moveVal;
                 if (index >= 0 && index < graphData.getTraceCount())
                 {
-                    graphData.swapTracePlot(items, index);
+                    graphData.swapTracePlot(selectedIndex, index);
                     traceListBox.SelectedIndex = index;
                     traceListBox.Select();
                 }
@@ -276,10 +276,10 @@ namespace MELLATIX
                     traceListBox.Enabled = true;
                     upTraceButton.Enabled = true;
                     downTraceButton.Enabled = true;
-                    bool flag = plotListView.Items.Count > 0;
-                    addPointButton.Enabled = flag;
-                    setPlotMoveUIEnabled(flag);
-                    plotListView.Enabled = flag;
+                    bool hasPlots = plotListView.Items.Count > 0;
+                    addPointButton.Enabled = hasPlots;
+                    setPlotMoveUIEnabled(hasPlots);
+                    plotListView.Enabled = hasPlots;
                     break;
                 }
             }
@@ -420,19 +420,19 @@ namespace MELLATIX
 
         private void leftPlotBtn_Click(object sender, System.EventArgs e)
         {
-            int num;
+            int clampedIndex;
             if (checkMovePlot() && plotListView.SelectedItems.Count >= 1)
             {
                 int item = plotListView.SelectedItems[0].Index - 1;
                 if (item >= 0)
                 {
-                    num = item;
+                    clampedIndex = item;
                 }
                 else
                 {
-                    num = 0;
+                    clampedIndex = 0;
                 }
-                item = num;
+                item = clampedIndex;
                 plotListView.Items[item].Selected = true;
             }
         }
@@ -452,43 +452,43 @@ namespace MELLATIX
 
         private int getPlotPointNum()
         {
-            int num = 0;
+            int pointNum = 0;
             if (project.getProjectType() != ProjectType.ISO7637_2)
             {
                 int chartType = graphData.mChartType;
                 if (chartType == 0)
                 {
-                    num = (int)plotNumBox.Value;
+                    pointNum = (int)plotNumBox.Value;
                 }
                 else if (chartType == 1)
                 {
                     if (graphData.getTraceCount() < 1)
                     {
-                        num = 0;
+                        pointNum = 0;
                     }
                     else
                     {
-                        num = graphData.getActivePlotsLength();
+                        pointNum = graphData.getActivePlotsLength();
                     }
                 }
             }
             else
             {
-                int mPulseType = graphData.mPulseType;
-                if (mPulseType == 2)
+                int pulseType = graphData.mPulseType;
+                if (pulseType == 2)
                 {
-                    num = 7;
+                    pointNum = 7;
                 }
-                else if (mPulseType == 3 || mPulseType == 4)
+                else if (pulseType == 3 || pulseType == 4)
                 {
-                    num = 3;
+                    pointNum = 3;
                 }
                 else
                 {
-                    num = 4;
+                    pointNum = 4;
                 }
             }
-            return num;
+            return pointNum;
         }
 
         private void setImageMenuItemEnable(bool flag)
@@ -758,24 +758,24 @@ namespace MELLATIX
                 graphData.mChartType = chartTypeCmbBox.SelectedIndex;
                 if (graphData.mChartType == 2)
                 {
-                    int mPulseType = graphData.mPulseType;
-                    if (mPulseType == 0)
+                    int pulseType = graphData.mPulseType;
+                    if (pulseType == 0)
                     {
                         initPulse1();
                     }
-                    else if (mPulseType == 1)
+                    else if (pulseType == 1)
                     {
                         initPulse2a();
                     }
-                    else if (mPulseType == 2)
+                    else if (pulseType == 2)
                     {
                         initPulse2b();
                     }
-                    else if (mPulseType == 3)
+                    else if (pulseType == 3)
                     {
                         initPulse3a();
                     }
-                    else if (mPulseType == 4)
+                    else if (pulseType == 4)
                     {
                         initPulse3b();
                     }
