@@ -167,9 +167,7 @@ namespace MELLATIX
 			double val=0;
 			double rslt=0;
 			//pulse params default
-			int pulseType;
-			pulseType=graphData.mPulseType;
-			switch (pulseType) {
+			switch (graphData.mPulseType) {
 				case 0:
 					rslt=pulse1Const[defaultIndex];
 					break;
@@ -200,9 +198,7 @@ namespace MELLATIX
 		{
 			double rslt = 0,ret;
 			//pulse params default
-			int pulseType;
-			pulseType = graphData.mPulseType;
-			switch (pulseType)
+			switch (graphData.mPulseType)
 			{
 				case 0:
 					rslt = pulse1Const[defaultIndex];
@@ -426,8 +422,7 @@ namespace MELLATIX
 			} else {
 				rslt = graphData.getOutPutTextVertical(sep, lineValCheckBox.Checked, onlyValidCheckBox.Checked,licenseData.isTrialOnly());
 			}
-			CMessage cmsgLang = messageLang;
-			if (FileManager.writeString(fileName, rslt, false, "shift-jis", "csv" + cmsgLang.getString("TraE0012_i/owrite"), cmsgLang)) {
+			if (FileManager.writeString(fileName, rslt, false, "shift-jis", "csv" + messageLang.getString("TraE0012_i/owrite"), messageLang)) {
 				Util.showInfoMessage(fileName + Environment.NewLine + messageLang.getString("TraM0013_export"));
 			}
 		}
@@ -448,8 +443,7 @@ namespace MELLATIX
 				rslt = rslt + temp.name + Environment.NewLine;
 				rslt = rslt + temp.getOutPutTextVertical(sep, lineValCheckBox.Checked, onlyValidCheckBox.Checked,licenseData.isTrialOnly());
 			}
-			CMessage cmsgLang = messageLang;
-			if (FileManager.writeString(fileName, rslt, false, "shift-jis", "csv" + cmsgLang.getString("TraE0012_i/owrite"), cmsgLang)) {
+			if (FileManager.writeString(fileName, rslt, false, "shift-jis", "csv" + messageLang.getString("TraE0012_i/owrite"), messageLang)) {
 				Util.showInfoMessage(fileName + Environment.NewLine + messageLang.getString("TraM0013_export"));
 			}
 		}
@@ -579,9 +573,7 @@ namespace MELLATIX
 			int bs = 3;
 			int k = 16;
 			decimal threshold;
-			decimal bdec = bs;
-			decimal kdec = k;
-			threshold = numThresholdGroup.Value * kdec * bdec;
+			threshold = numThresholdGroup.Value * k * bs;
 			numDiffThreshold.Value = threshold;
 			decideForeBack();
 		}
@@ -649,16 +641,13 @@ namespace MELLATIX
 					/*制御パネルの有効化制御*/
 					xLinearCheckBox.Enabled=(project.getProjectType()==ProjectType.X);
 					xLinearCheckBox.Checked=graphData.isXLinear;
-					CGraphData gdata;
-					gdata = graphData;
-					int modeNum;
 					int chartType;
-					if (gdata.mBmp == null) {
+					if (graphData.mBmp == null) {
 						setAllTraceButtonEnable(false);
 						cancelTraceButton.Enabled = false;
 						chartTypeCmbBox.Enabled = true;
 						changeAppStatus(MainForm.Status.waitTrace);
-					} else if (gdata.getTraceCount() == 0) {
+					} else if (graphData.getTraceCount() == 0) {
 						setAllTraceButtonEnable(false);
 						cancelTraceButton.Enabled = false;
 						addTraceButton.Enabled = true;
@@ -675,8 +664,7 @@ namespace MELLATIX
 							areaDetectButton.Enabled = false;
 							areaDetectFrameButton.Enabled = false;
 
-							modeNum = graphData.mPulseType;
-							switch (modeNum) {
+							switch (graphData.mPulseType) {
 								case 0:
 									setPulse1Compo();
 									break;
@@ -753,13 +741,9 @@ namespace MELLATIX
 		}
 		private void saveISOPramsToCrassData()
 		{
-			int modeNum;
-			CGraphData gData;
-			gData = graphData;
-			modeNum=gData.mPulseType;
-			switch (modeNum) {
+			switch (graphData.mPulseType) {
 				case 0:
-					double.TryParse(isoParam1TextBox.Text,out gData.isoParams[0]);
+					double.TryParse(isoParam1TextBox.Text,out graphData.isoParams[0]);
 					double.TryParse(isoParam2TextBox.Text,out graphData.isoParams[1]);
 					double.TryParse(isoParam3TextBox.Text,out graphData.isoParams[2]);
 					double.TryParse(isoParam4TextBox.Text,out graphData.isoParams[3]);
@@ -769,7 +753,7 @@ namespace MELLATIX
 					double.TryParse(isoParam8TextBox.Text,out graphData.isoParams[11]);
 					break;
 				case 1:
-					double.TryParse(isoParam1TextBox.Text,out gData.isoParams[0]);
+					double.TryParse(isoParam1TextBox.Text,out graphData.isoParams[0]);
 					double.TryParse(isoParam2TextBox.Text,out graphData.isoParams[1]);
 					double.TryParse(isoParam3TextBox.Text,out graphData.isoParams[2]);
 					double.TryParse(isoParam4TextBox.Text,out graphData.isoParams[3]);
@@ -777,7 +761,7 @@ namespace MELLATIX
 					double.TryParse(isoParam6TextBox.Text,out graphData.isoParams[11]);
 					break;
 				case 2:
-					double.TryParse(isoParam1TextBox.Text,out gData.isoParams[0]);
+					double.TryParse(isoParam1TextBox.Text,out graphData.isoParams[0]);
 					double.TryParse(isoParam2TextBox.Text,out graphData.isoParams[1]);
 					double.TryParse(isoParam3TextBox.Text,out graphData.isoParams[2]);
 					double.TryParse(isoParam4TextBox.Text,out graphData.isoParams[3]);
@@ -787,7 +771,7 @@ namespace MELLATIX
 					break;
 				case 3:
 				case 4:
-					double.TryParse(isoParam1TextBox.Text,out gData.isoParams[0]);
+					double.TryParse(isoParam1TextBox.Text,out graphData.isoParams[0]);
 					double.TryParse(isoParam2TextBox.Text,out graphData.isoParams[1]);
 					double.TryParse(isoParam3TextBox.Text,out graphData.isoParams[2]);
 					double.TryParse(isoParam4TextBox.Text,out graphData.isoParams[3]);
@@ -800,106 +784,44 @@ namespace MELLATIX
 		}
 		private void loadISOPramsToComponent()
 		{
-			int modeNum;
-			CGraphData gData;
-			gData = graphData;
-			modeNum=gData.mPulseType;
-			switch (modeNum) {
+			switch (graphData.mPulseType) {
 				case 0:
-					double val;
-					double val2;
-					double val3;
-					double val4;
-					double val5;
-					double val6;
-					double val7;
-					double val8;
-					val=gData.isoParams[0];
-					isoParam1TextBox.Text=val.ToString();
-					val2=graphData.isoParams[1];
-					isoParam2TextBox.Text=val2.ToString();
-					val3=graphData.isoParams[2];
-					isoParam3TextBox.Text=val3.ToString();
-					val4=graphData.isoParams[3];
-					isoParam4TextBox.Text=val4.ToString();
-					val5=graphData.isoParams[4];
-					isoParam5TextBox.Text=val5.ToString();
-					val6=graphData.isoParams[5];
-					isoParam6TextBox.Text=val6.ToString();
-					val7=graphData.isoParams[6];
-					isoParam7TextBox.Text=val7.ToString();
-					val8=graphData.isoParams[11];
-					isoParam8TextBox.Text=val8.ToString();
+					isoParam1TextBox.Text=graphData.isoParams[0].ToString();
+					isoParam2TextBox.Text=graphData.isoParams[1].ToString();
+					isoParam3TextBox.Text=graphData.isoParams[2].ToString();
+					isoParam4TextBox.Text=graphData.isoParams[3].ToString();
+					isoParam5TextBox.Text=graphData.isoParams[4].ToString();
+					isoParam6TextBox.Text=graphData.isoParams[5].ToString();
+					isoParam7TextBox.Text=graphData.isoParams[6].ToString();
+					isoParam8TextBox.Text=graphData.isoParams[11].ToString();
 					break;
 				case 1:
-					double val2a;
-					double val3a;
-					double val4a;
-					double val5a;
-					double val6a;
-					double val7a;
-					val2a=gData.isoParams[0];
-					isoParam1TextBox.Text=val2a.ToString();
-					val3a=graphData.isoParams[1];
-					isoParam2TextBox.Text=val3a.ToString();
-					val4a=graphData.isoParams[2];
-					isoParam3TextBox.Text=val4a.ToString();
-					val5a=graphData.isoParams[3];
-					isoParam4TextBox.Text=val5a.ToString();
-					val6a=graphData.isoParams[4];
-					isoParam5TextBox.Text=val6a.ToString();
-					val7a=graphData.isoParams[11];
-					isoParam6TextBox.Text=val7a.ToString();
+					isoParam1TextBox.Text=graphData.isoParams[0].ToString();
+					isoParam2TextBox.Text=graphData.isoParams[1].ToString();
+					isoParam3TextBox.Text=graphData.isoParams[2].ToString();
+					isoParam4TextBox.Text=graphData.isoParams[3].ToString();
+					isoParam5TextBox.Text=graphData.isoParams[4].ToString();
+					isoParam6TextBox.Text=graphData.isoParams[11].ToString();
 					break;
 				case 2:
-					double val2a2;
-					double val3a2;
-					double val4a2;
-					double val5a2;
-					double val6a2;
-					double val7a2;
-					double val8a;
-					val2a2=gData.isoParams[0];
-					isoParam1TextBox.Text=val2a2.ToString();
-					val3a2=graphData.isoParams[1];
-					isoParam2TextBox.Text=val3a2.ToString();
-					val4a2=graphData.isoParams[2];
-					isoParam3TextBox.Text=val4a2.ToString();
-					val5a2=graphData.isoParams[3];
-					isoParam4TextBox.Text=val5a2.ToString();
-					val6a2=graphData.isoParams[9];
-					isoParam5TextBox.Text=val6a2.ToString();
-					val7a2=graphData.isoParams[10];
-					isoParam6TextBox.Text=val7a2.ToString();
-					val8a=graphData.isoParams[11];
-					isoParam7TextBox.Text=val8a.ToString();
+					isoParam1TextBox.Text=graphData.isoParams[0].ToString();
+					isoParam2TextBox.Text=graphData.isoParams[1].ToString();
+					isoParam3TextBox.Text=graphData.isoParams[2].ToString();
+					isoParam4TextBox.Text=graphData.isoParams[3].ToString();
+					isoParam5TextBox.Text=graphData.isoParams[9].ToString();
+					isoParam6TextBox.Text=graphData.isoParams[10].ToString();
+					isoParam7TextBox.Text=graphData.isoParams[11].ToString();
 					break;
 				case 3:
 				case 4:
-					double val2a3;
-					double val3a3;
-					double val4a3;
-					double val5a2a;
-					double val6a3;
-					double val7a3;
-					double val8b;
-					double val8c;
-					val2a3=gData.isoParams[0];
-					isoParam1TextBox.Text=val2a3.ToString();
-					val3a3=graphData.isoParams[1];
-					isoParam2TextBox.Text=val3a3.ToString();
-					val4a3=graphData.isoParams[2];
-					isoParam3TextBox.Text=val4a3.ToString();
-					val5a2a=graphData.isoParams[3];
-					isoParam4TextBox.Text=val5a2a.ToString();
-					val6a3=graphData.isoParams[4];
-					isoParam5TextBox.Text=val6a3.ToString();
-					val7a3=graphData.isoParams[7];
-					isoParam6TextBox.Text=val7a3.ToString();
-					val8b=graphData.isoParams[8];
-					isoParam7TextBox.Text=val8b.ToString();
-					val8c=graphData.isoParams[11];
-					isoParam8TextBox.Text=val8c.ToString();
+					isoParam1TextBox.Text=graphData.isoParams[0].ToString();
+					isoParam2TextBox.Text=graphData.isoParams[1].ToString();
+					isoParam3TextBox.Text=graphData.isoParams[2].ToString();
+					isoParam4TextBox.Text=graphData.isoParams[3].ToString();
+					isoParam5TextBox.Text=graphData.isoParams[4].ToString();
+					isoParam6TextBox.Text=graphData.isoParams[7].ToString();
+					isoParam7TextBox.Text=graphData.isoParams[8].ToString();
+					isoParam8TextBox.Text=graphData.isoParams[11].ToString();
 					break;
 			}
 		}
@@ -955,28 +877,22 @@ namespace MELLATIX
 			// 選択されていない場合はグレー
 				SolidBrush brush1 = new SolidBrush(Color.FromArgb(255, 244, 244, 244));
 				SolidBrush brush2 = new SolidBrush(Color.FromArgb(255, 160, 160, 160));
-				Rectangle re = e.Bounds;
-				g.FillRectangle(brush1, re);
-				RectangleF re2 = e.Bounds;
-				g.DrawString(tabName, e.Font, brush2, re2, sf);
+				g.FillRectangle(brush1, e.Bounds);
+				g.DrawString(tabName, e.Font, brush2, e.Bounds, sf);
 				brush1.Dispose();
 				brush2.Dispose();
 			} else if ((e.State & DrawItemState.Selected) == DrawItemState.Selected) {
 			// 選択されている場合は白
-				Rectangle re = e.Bounds;
-				g.FillRectangle(Brushes.White, re);
-				RectangleF re2 = e.Bounds;
-				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
+				g.FillRectangle(Brushes.White, e.Bounds);
+				g.DrawString(tabName, e.Font, Brushes.Black, e.Bounds, sf);
 			} else if ((e.State & DrawItemState.HotLight) == DrawItemState.HotLight) {
 			// マウスカーソルが上にある場合は水色っぽく
 				Color color = Color.FromArgb(255, 234, 246, 253);
 				Color color2 = Color.FromArgb(255, 167, 217, 245);
 				LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, color, color2, 
                 LinearGradientMode.Vertical);
-				Rectangle re = e.Bounds;
-				g.FillRectangle(brush, re);
-				RectangleF re2 = e.Bounds;
-				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
+				g.FillRectangle(brush, e.Bounds);
+				g.DrawString(tabName, e.Font, Brushes.Black, e.Bounds, sf);
 				brush.Dispose();
 			} else {
 			// それ以外は灰色系のグラデーション
@@ -984,10 +900,8 @@ namespace MELLATIX
 				Color color2 = Color.FromArgb(255, 207, 207, 207);
 				LinearGradientBrush brush = new LinearGradientBrush(e.Bounds, color, color2, 
                 LinearGradientMode.Vertical);
-				Rectangle re = e.Bounds;
-				g.FillRectangle(brush, re);
-				RectangleF re2 = e.Bounds;
-				g.DrawString(tabName, e.Font, Brushes.Black, re2, sf);
+				g.FillRectangle(brush, e.Bounds);
+				g.DrawString(tabName, e.Font, Brushes.Black, e.Bounds, sf);
 				brush.Dispose();
 			}
 			sf.Dispose();
