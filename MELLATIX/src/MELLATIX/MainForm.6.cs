@@ -165,29 +165,29 @@ namespace MELLATIX
 		private double checkPulseParam(TextBox txtBox,double min,double max,int defaultIndex,string name)
 		{
 			double val=0;
-			double rslt=0;
+			double defaultVal=0;
 			//pulse params default
 			switch (graphData.mPulseType) {
 				case 0:
-					rslt=pulse1Const[defaultIndex];
+					defaultVal=pulse1Const[defaultIndex];
 					break;
 				case 1:
-					rslt=pulse2aConst[defaultIndex];
+					defaultVal=pulse2aConst[defaultIndex];
 					break;
 				case 2:
-					rslt=pulse2bConst[defaultIndex];
+					defaultVal=pulse2bConst[defaultIndex];
 					break;
 				case 3:
-					rslt=pulse3aConst[defaultIndex];
+					defaultVal=pulse3aConst[defaultIndex];
 					break;
 				case 4:
-					rslt=pulse3bConst[defaultIndex];
+					defaultVal=pulse3bConst[defaultIndex];
 					break;
 			}
 			val=0;
-			if (!(double.TryParse(txtBox.Text,out val)) || (val!=rslt && (val<min || val>max))) {
+			if (!(double.TryParse(txtBox.Text,out val)) || (val!=defaultVal && (val<min || val>max))) {
 				Util.showInfoMessage(name + "は " + min + " ～ " + max + "の値に設定して下さい。");
-				val=rslt;
+				val=defaultVal;
 				txtBox.Text=val.ToString();
 			}
 
@@ -196,29 +196,29 @@ namespace MELLATIX
 
 		private double checkPulseParamMinOrMax(TextBox txtBox, double limit, bool isMinLimit, int defaultIndex,bool isSetLimit =false)
 		{
-			double rslt = 0,ret;
+			double defaultVal = 0,ret;
 			//pulse params default
 			switch (graphData.mPulseType)
 			{
 				case 0:
-					rslt = pulse1Const[defaultIndex];
+					defaultVal = pulse1Const[defaultIndex];
 					break;
 				case 1:
-					rslt = pulse2aConst[defaultIndex];
+					defaultVal = pulse2aConst[defaultIndex];
 					break;
 				case 2:
-					rslt = pulse2bConst[defaultIndex];
+					defaultVal = pulse2bConst[defaultIndex];
 					break;
 				case 3:
-					rslt = pulse3aConst[defaultIndex];
+					defaultVal = pulse3aConst[defaultIndex];
 					break;
 				case 4:
-					rslt = pulse3bConst[defaultIndex];
+					defaultVal = pulse3bConst[defaultIndex];
 					break;
 			}
 			ret = 0;
 			if (!(double.TryParse(txtBox.Text,out ret) && (isMinLimit ? ret >= limit : !(ret > limit)))) {
-				ret = isSetLimit?limit:rslt;
+				ret = isSetLimit?limit:defaultVal;
 				txtBox.Text = ret.ToString();
 			}
 			return ret;
@@ -439,9 +439,9 @@ namespace MELLATIX
 			CGraphData[] graphDatas = project.getCanExportGraphData();
 			int ii;
 			for (ii = 0; ii <= graphDatas.Length-1; ii++) {
-				CGraphData temp = graphDatas[ii];
-				rslt = rslt + temp.name + Environment.NewLine;
-				rslt = rslt + temp.getOutPutTextVertical(sep, lineValCheckBox.Checked, onlyValidCheckBox.Checked,licenseData.isTrialOnly());
+				CGraphData graph = graphDatas[ii];
+				rslt = rslt + graph.name + Environment.NewLine;
+				rslt = rslt + graph.getOutPutTextVertical(sep, lineValCheckBox.Checked, onlyValidCheckBox.Checked,licenseData.isTrialOnly());
 			}
 			if (FileManager.writeString(fileName, rslt, false, "shift-jis", "csv" + messageLang.getString("TraE0012_i/owrite"), messageLang)) {
 				Util.showInfoMessage(fileName + Environment.NewLine + messageLang.getString("TraM0013_export"));
@@ -570,10 +570,10 @@ namespace MELLATIX
 		//**************************************************
 		private void numThresholdGroup_ValueChanged(object sender, EventArgs e)
 		{
-			int bs = 3;
-			int k = 16;
+			int multiplier = 3;
+			int groupScale = 16;
 			decimal threshold;
-			threshold = numThresholdGroup.Value * k * bs;
+			threshold = numThresholdGroup.Value * groupScale * multiplier;
 			numDiffThreshold.Value = threshold;
 			decideForeBack();
 		}
@@ -843,20 +843,20 @@ namespace MELLATIX
 			}
 		}
 
-		private void changeMenuBar(int flagNum)
+		private void changeMenuBar(int tabIndex)
 		{
 			graphMenu.Visible = false;
 			traceMenu.Visible = false;
 			defValMenu.Visible = false;
 			projMenu.Visible = false;
 
-			if (flagNum == 0) {
+			if (tabIndex == 0) {
 				projMenu.Visible = true;
-			} else if (flagNum == 1) {
+			} else if (tabIndex == 1) {
 				graphMenu.Visible = true;
-			} else if (flagNum == 2) {
+			} else if (tabIndex == 2) {
 				traceMenu.Visible = true;
-			} else if (flagNum == 3) {
+			} else if (tabIndex == 3) {
 				defValMenu.Visible = true;
 			}
 		}
