@@ -836,7 +836,7 @@ namespace MELLATIX
 			loadImageBmp(trimmed);
 		}
 
-		// Window capture (D14): the whole primary screen once the countdown has run.
+		// Window capture: the whole primary screen once the countdown has run.
 		private void captureTimer_Tick(object sender, EventArgs e)
 		{
 			captureTimer.Enabled = false;
