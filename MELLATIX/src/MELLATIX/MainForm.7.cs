@@ -403,16 +403,16 @@ namespace MELLATIX
         /// <summary>
         /// Switches all of the graph-area buttons on or off as one group.
         /// </summary>
-        private void setGraphBtnEnabled(bool flag)
+        private void setGraphBtnEnabled(bool isEnabled)
         {
-            this.showPictBtn.Enabled = flag;
-            this.savePictBtn.Enabled = flag;
-            this.sendPictBtn.Enabled = flag;
-            this.decideGraphAreaButton.Enabled = flag;
-            this.cancelAdjustButton.Enabled = flag;
-            this.threePButton.Enabled = flag;
-            this.areaDetectButton.Enabled = flag;
-            this.areaDetectFrameButton.Enabled = flag;
+            this.showPictBtn.Enabled = isEnabled;
+            this.savePictBtn.Enabled = isEnabled;
+            this.sendPictBtn.Enabled = isEnabled;
+            this.decideGraphAreaButton.Enabled = isEnabled;
+            this.cancelAdjustButton.Enabled = isEnabled;
+            this.threePButton.Enabled = isEnabled;
+            this.areaDetectButton.Enabled = isEnabled;
+            this.areaDetectFrameButton.Enabled = isEnabled;
         }
 
         //画面キャプチャを行う
@@ -422,13 +422,13 @@ namespace MELLATIX
             Bitmap bmp = new Bitmap(width, height);
             Graphics g = System.Drawing.Graphics.FromImage(bmp);
             //copy the capture to bitmap.
-            Point sourcePoint = new Point(0, 0);
+            Point destinationPoint = new Point(0, 0);
             Size s = new Size(width, height);
-            Point destinationPoint = new System.Drawing.Point(x, y);
+            Point sourcePoint = new System.Drawing.Point(x, y);
             // Graphics.CopyFromScreen takes the screen origin first. The point built from x and y
             // therefore selects the screen rectangle, and that rectangle lands at the bitmap's
             // top-left, filling exactly width by height pixels.
-            g.CopyFromScreen(destinationPoint, sourcePoint, s);
+            g.CopyFromScreen(sourcePoint, destinationPoint, s);
             //release resource
             if (g != null)
                 g.Dispose();

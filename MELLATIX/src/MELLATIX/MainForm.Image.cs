@@ -46,9 +46,9 @@ namespace MELLATIX
 			}
 			if (isRedrawAll || isProject || backBmp == null)
 			{
-				Bitmap b = getBmp() ?? scaledBmp;
+				Bitmap src = getBmp() ?? scaledBmp;
 				Bitmap old = backBmp;
-				backBmp = new Bitmap(b, scaledBmp.Width, scaledBmp.Height);
+				backBmp = new Bitmap(src, scaledBmp.Width, scaledBmp.Height);
 				using (Graphics g = Graphics.FromImage(backBmp))
 				{
 					drawDataLayers(g);

@@ -121,12 +121,12 @@ namespace MELLATIX
 			double zero = graphData.mXZero;
 			double full = graphData.mXFull;
 			bool isDecade = graphData.mXLog && graphData.decadePt > 0;
-			int num;
+			int pointNum;
 			double step;
 			if (isDecade)
 			{
 				step = graphData.decadePt;
-				num = Util.roundToInt(Math.Abs(Math.Log10(Math.Abs(full)) - Math.Log10(Math.Abs(zero))) * graphData.decadePt) + 1;
+				pointNum = Util.roundToInt(Math.Abs(Math.Log10(Math.Abs(full)) - Math.Log10(Math.Abs(zero))) * graphData.decadePt) + 1;
 			}
 			else
 			{
@@ -137,15 +137,15 @@ namespace MELLATIX
 				{
 					step = step / 10.0;
 				}
-				num = Util.roundToInt(range / step) + 1;
+				pointNum = Util.roundToInt(range / step) + 1;
 			}
-			graphData.recommendedPt = num;
-			recomNumPnt.Text = num.ToString();
+			graphData.recommendedPt = pointNum;
+			recomNumPnt.Text = pointNum.ToString();
 			recomStep.Text = step.ToString();
 			if (isRecalc && !graphData.isEditedPlotNum && graphData.mChartType == 0 && !(isDecade && alreadyFitDecade))
 			{
 				alreadyFitDecade = isDecade;
-				plotNumBox.Value = Math.Max(Math.Min(num, plotNumBox.Maximum), plotNumBox.Minimum);
+				plotNumBox.Value = Math.Max(Math.Min(pointNum, plotNumBox.Maximum), plotNumBox.Minimum);
 				if (graphData.getTraceCount() > 0)
 				{
 					recalcAllPlot();
