@@ -289,12 +289,12 @@ namespace MELLATIX
         private void expandMenuItem_Click(object sender, System.EventArgs e)
         {
             // Expand and reduce share scaleUpDown, passing the same step with opposite sign.
-            scaleUpDown(0.10000000000000001);
+            scaleUpDown(0.1);
         }
 
         private void reduceMenuItem_Click(object sender, System.EventArgs e)
         {
-            this.scaleUpDown(-0.10000000000000001);
+            this.scaleUpDown(-0.1);
         }
 
         private void gFileSelectMenuItem_Click(object sender, System.EventArgs e)
