@@ -46,9 +46,9 @@ namespace MELLATIX
 			}
 			if (isRedrawAll || isProject || backBmp == null)
 			{
-				Bitmap b = getBmp() ?? scaledBmp;
+				Bitmap src = getBmp() ?? scaledBmp;
 				Bitmap old = backBmp;
-				backBmp = new Bitmap(b, scaledBmp.Width, scaledBmp.Height);
+				backBmp = new Bitmap(src, scaledBmp.Width, scaledBmp.Height);
 				using (Graphics g = Graphics.FromImage(backBmp))
 				{
 					drawDataLayers(g);
@@ -836,7 +836,7 @@ namespace MELLATIX
 			loadImageBmp(trimmed);
 		}
 
-		// Window capture (D14): the whole primary screen once the countdown has run.
+		// Window capture: the whole primary screen once the countdown has run.
 		private void captureTimer_Tick(object sender, EventArgs e)
 		{
 			captureTimer.Enabled = false;
