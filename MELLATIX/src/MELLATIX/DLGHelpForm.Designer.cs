@@ -17,7 +17,7 @@ namespace MELLATIX
 	{
 		public DLGHelpForm(string preReleaseVersionNumber, CMessage messageLang)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				this.InitializeComponent();
@@ -29,27 +29,25 @@ namespace MELLATIX
 				{
 					this.labelRevision.Text = "Revision : " + preReleaseVersionNumber;
 				}
-				string[] strArrays = Application.ProductVersion.Split(new char[] { '.' });
-				string str = ".";
-				string str1 = string.Concat(string.Concat(string.Concat(string.Concat(strArrays[0], str), strArrays[1]), str), strArrays[2]);
-				this.labelVersion.Text = "Version : " + str1;
+				string[] versionParts = Application.ProductVersion.Split(new char[] { '.' });
+				string separator = ".";
+				string version = string.Concat(string.Concat(string.Concat(string.Concat(versionParts[0], separator), versionParts[1]), separator), versionParts[2]);
+				this.labelVersion.Text = "Version : " + version;
 				string webInfo = this.getWebInfo();
 				if (webInfo != "0x09")
 				{
 					this.newsTextBox.Text = webInfo;
-					Color black = Color.Black;
-					this.newsTextBox.ForeColor = black;
-					flag = true;
+					this.newsTextBox.ForeColor = Color.Black;
+					constructed = true;
 					return;
 				}
-				Color red = Color.Red;
-				this.newsTextBox.ForeColor = red;
+				this.newsTextBox.ForeColor = Color.Red;
 				this.newsTextBox.Text = messageLang.getString("HelpE0001_webInfo");
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -64,43 +62,40 @@ namespace MELLATIX
 		private string getWebInfo()
 		{
 			HttpWebResponse httpWebResponse;
-			string str = null;
+			string webInfo = null;
 			httpWebResponse = null;
 			try
 			{
 				try
 				{
-					string empty = "http://www.vendor-site.example/cgi-bin/mellatix-topic-m/newtopic.php";
+					string url = "http://www.vendor-site.example/cgi-bin/mellatix-topic-m/newtopic.php";
 					if (Thread.CurrentThread.CurrentUICulture.Name.Equals("ja-JP"))
 					{
-						empty = empty + "?lang=ja-JP";
+						url = url + "?lang=ja-JP";
 					}
-					string[] strArrays = Application.ProductVersion.Split(new char[] { '.' });
-					HttpWebRequest userAgent = WebRequest.Create(empty) as HttpWebRequest;
-					string str1 = ".";
-					object[] str2 = new object[] { "ELRAVO v", strArrays[0], str1, strArrays[1], str1, strArrays[2], " Browser" };
-					userAgent.UserAgent = string.Concat(str2);
-					userAgent.Timeout = 20000;
-					httpWebResponse = userAgent.GetResponse() as HttpWebResponse;
+					string[] versionParts = Application.ProductVersion.Split(new char[] { '.' });
+					HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
+					string separator = ".";
+					request.UserAgent = string.Concat(new object[] { "ELRAVO v", versionParts[0], separator, versionParts[1], separator, versionParts[2], " Browser" });
+					request.Timeout = 20000;
+					httpWebResponse = request.GetResponse() as HttpWebResponse;
 					if (httpWebResponse.StatusCode == HttpStatusCode.OK)
 					{
-						string end = (new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding("shift_jis"))).ReadToEnd();
-						int num1 = end.IndexOf("<body>") + 6;
-						int num2 = end.IndexOf("</body>");
-						str = end.Substring(num1, num2 - num1);
+						string page = (new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding("shift_jis"))).ReadToEnd();
+						int bodyStart = page.IndexOf("<body>") + 6;
+						int bodyEnd = page.IndexOf("</body>");
+						webInfo = page.Substring(bodyStart, bodyEnd - bodyStart);
 					}
 				}
-				catch (WebException webException1)
+				catch (WebException webException)
 				{
-					WebException webException = webException1;
-					str = "0x09";
+					webInfo = "0x09";
 					Util.showErrorMessage("最新情報の取得に失敗しました。");
 					Debug.WriteLine(webException.Message);
 				}
-				catch (Exception exception1)
+				catch (Exception exception)
 				{
-					Exception exception = exception1;
-					str = "0x09";
+					webInfo = "0x09";
 					Util.showErrorMessage("最新情報の取得に失敗しました。");
 					Debug.WriteLine(exception.Message);
 				}
@@ -112,7 +107,7 @@ namespace MELLATIX
 					httpWebResponse.Close();
 				}
 			}
-			return str;
+			return webInfo;
 		}
 
         private void homepageLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -146,8 +141,7 @@ namespace MELLATIX
 			resources.ApplyResources(this.label3, "label3");
 			this.label3.Name = "label3";
 			resources.ApplyResources(this.labelRevision, "labelRevision");
-			Color red = Color.Red;
-			this.labelRevision.ForeColor = red;
+			this.labelRevision.ForeColor = Color.Red;
 			this.labelRevision.Name = "labelRevision";
 			this.closeBtn.DialogResult = DialogResult.Cancel;
 			resources.ApplyResources(this.closeBtn, "closeBtn");
@@ -158,15 +152,13 @@ namespace MELLATIX
 			this.homepageLinkLabel.Name = "homepageLinkLabel";
 			this.homepageLinkLabel.TabStop = true;
 			this.homepageLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.homepageLinkLabel_LinkClicked);
-			Color control = SystemColors.Control;
-			this.newsTextBox.BackColor = control;
+			this.newsTextBox.BackColor = SystemColors.Control;
 			this.newsTextBox.BorderStyle = BorderStyle.FixedSingle;
 			resources.ApplyResources(this.newsTextBox, "newsTextBox");
 			this.newsTextBox.Name = "newsTextBox";
 			this.newsTextBox.ReadOnly = true;
 			this.newsTextBox.TabStop = false;
-			Color controlLight = SystemColors.Control;
-			this.pictureBox3.BackColor = controlLight;
+			this.pictureBox3.BackColor = SystemColors.Control;
 			resources.ApplyResources(this.pictureBox3, "pictureBox3");
 			this.pictureBox3.Name = "pictureBox3";
 			this.pictureBox3.TabStop = false;
