@@ -21,15 +21,15 @@ namespace MELLATIX
 		{
 			// If InitializeComponent throws, the partly built form is disposed before the
 			// exception leaves the constructor.
-			Boolean flag = false;
+			Boolean constructed = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
@@ -38,10 +38,9 @@ namespace MELLATIX
 
 		private void disposeComponents()
 		{
-			Container container = this.components;
-			if (container != null)
+			if (this.components != null)
 			{
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 
