@@ -31,12 +31,12 @@ namespace MELLATIX {
                 this.InitializeComponent();
                 this.project = p;
                 this.message = m;
-                int num = 0;
+                int i = 0;
                 //取得製造商
-                string[] v = userSetting.getVendorList(m);
+                string[] vendors = userSetting.getVendorList(m);
                 vendorNameComboBox.Items.Clear();
-                for (num = 0; num < v.Length; num++) {
-                    this.vendorNameComboBox.Items.Add(v[num]);
+                for (i = 0; i < vendors.Length; i++) {
+                    this.vendorNameComboBox.Items.Add(vendors[i]);
                 }
                 string deviceName = this.project.getDeviceName().ToUpper();
                 if (deviceName.Contains("MOSFET")) {
@@ -177,16 +177,16 @@ namespace MELLATIX {
         }
 
         private void submitButton_Click(object sender, EventArgs e) {
-            float num = 25f;
+            float temperature = 25f;
             if (tempTextBox.Text.Equals("")) {
                 if (MessageBox.Show(this.message.getString("TraM0023_blanktemp"), "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
                     return;
             }
-            else if (!float.TryParse(tempTextBox.Text, out num)) {
+            else if (!float.TryParse(tempTextBox.Text, out temperature)) {
                 MessageBox.Show(this.message.getString("TraE0016_emptytemp"), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            this.project.setRXTemperature(num);
+            this.project.setRXTemperature(temperature);
             this.project.setRXPolarity(this.polarityComboBox.Text);
             this.project.setRXVendorName(this.vendorNameComboBox.Text);
             this.project.setRXVendorPartNum(this.vendorNumTextBox.Text);
