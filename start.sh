@@ -6,7 +6,7 @@ dotnet build -nologo -v q MELLATIX/MELLATIX.csproj
 export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="${MONO_REGISTRY_PATH:-$HOME/.mono/registry}"
 bash stubs/registry.sh
-# Printing (D13): Mono's print dialog needs a printer; start CUPS and add a PDF printer where missing.
+# Printing: Mono's print dialog needs a printer; start CUPS and add a PDF printer where missing.
 if [ -x /usr/sbin/cupsd ]; then
     pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
     lpstat -p PDF >/dev/null 2>&1 || { lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpoptions -d PDF >/dev/null; }

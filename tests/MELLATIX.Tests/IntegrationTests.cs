@@ -5,7 +5,7 @@ using Xunit;
 
 public class IntegrationTests
 {
-    // Save all images joins folder and name with '\' (MF.4); the file must land inside the folder under MONO_IOMAP.
+    // Save all images joins folder and name with '\'; the file must land inside the folder under MONO_IOMAP.
     [Fact]
     public void SavedImageLandsInTheFolderTheProgramJoins()
     {

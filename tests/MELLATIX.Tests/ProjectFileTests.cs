@@ -18,7 +18,7 @@ public class ProjectFileTests
         TestWindow.AnswerDialogs();
     }
 
-    // Test code may set the licence's private flags (D1); the program itself always runs unlicensed.
+    // Test code may set the licence's private flags; the program itself always runs unlicensed.
     static CLicenseData licensed()
     {
         CLicenseData licence = new CLicenseData();
@@ -153,7 +153,7 @@ public class ProjectFileTests
     {
         Assert.False(loadGraphFile(xProject("MOSFET", "IdVg"), xProject("MOSFET", "IdVdVg")));
         Assert.True(loadGraphFile(xProject("DIODE2", "IfVfTemp"), xProject("MOSFET", "IdVdVg")));
-        // S11: a G graph opens into a G project whatever device the project carries.
+        // A G graph opens into a G project whatever device the project carries.
         CProject g = new CProject();
         g.changeDeviceName("MOSFET");
         Assert.False(loadGraphFile(new CProject(), g));
