@@ -1,6 +1,5 @@
 /*
- * The C runtime's pseudo-random numbers and clock, and the power function, for the code that
- * was written against them.
+ * The C runtime's pseudo-random numbers and clock, for the code that was written against them.
  */
 using System;
 
@@ -22,10 +21,5 @@ public static class Module1
 	public static long _time64(int timer)
 	{
 		return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-	}
-
-	public static double lq(double x, double n)
-	{
-		return Math.Pow(x, n);
 	}
 }

@@ -105,7 +105,7 @@ namespace MELLATIX
 							//te
 							te=checkPulseParamMinOrMax(txtBox,0,true,index);
 							double.TryParse(isoParam6TextBox.Text,out tbe);
-							logval = Module1.lq(10,3);
+							logval = Math.Pow(10,3);
 							min=te/logval;
 							//round down
 							double p;
@@ -126,7 +126,7 @@ namespace MELLATIX
 							//tb1
 							tbe=checkPulseParamMinOrMax(txtBox,0,true,index);
 							double.TryParse(isoParam5TextBox.Text,out te);
-							logval = Module1.lq(10,3);
+							logval = Math.Pow(10,3);
 							min=te/logval;
 							double t;
 							//round down num of tbe
