@@ -1,14 +1,11 @@
 namespace MELLATIX
 {
 	using System.Runtime.CompilerServices;
-	using System.Runtime.ExceptionServices;
-	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
 
 	public partial class DLGHelpForm : Form
 	{
-		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing)
 			{
