@@ -191,7 +191,7 @@ namespace MELLATIX
 			}
 		}
 
-		// pictGraph MouseClick rows of the tracing and plot statuses; p is the click in image pixels.
+		// What pictGraph_MouseClick does in the tracing and plot statuses; p is the click in image pixels.
 		private void traceMouseClick(Point p)
 		{
 			int[] trace = graphData.getActiveTrace();
@@ -237,7 +237,7 @@ namespace MELLATIX
 			}
 		}
 
-		// pictGraph MouseUp row of deleteAreaSelect: erases the trace inside traceAreaRect.
+		// What pictGraph_MouseUp does in deleteAreaSelect: erases the trace inside traceAreaRect.
 		private void deleteTraceArea()
 		{
 			Rectangle area = (traceAreaRect is Rectangle) ? (Rectangle)traceAreaRect : Rectangle.Empty;
