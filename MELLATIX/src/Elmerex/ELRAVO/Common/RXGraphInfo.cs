@@ -6,7 +6,6 @@
  * and after that any table method fails with a null reference.
  */
 using System;
-using System.Runtime.ExceptionServices;
 using System.Text;
 namespace Elmerex.ELRAVO.Common
 {
@@ -344,21 +343,21 @@ namespace Elmerex.ELRAVO.Common
         {
             // The fresh instance starts with empty tables, and the resizes below grow them to the
             // source's sizes.
-            RXGraphInfo cloe
+            RXGraphInfo clone
                 = new RXGraphInfo();
-            cloe.deviceName = this.deviceName;
-            cloe.graphName = this.graphName;
-            cloe.patternTag = this.patternTag;
-            cloe.typeTag = this.typeTag;
-            cloe.measType = this.measType;
-            cloe.isRequired = this.isRequired;
-            cloe.isOutputTNOM = this.isOutputTNOM;
-            cloe.isOutputGraphInfo = this.isOutputGraphInfo;
-            cloe.isRequiredTNOM = this.isRequiredTNOM;
+            clone.deviceName = this.deviceName;
+            clone.graphName = this.graphName;
+            clone.patternTag = this.patternTag;
+            clone.typeTag = this.typeTag;
+            clone.measType = this.measType;
+            clone.isRequired = this.isRequired;
+            clone.isOutputTNOM = this.isOutputTNOM;
+            clone.isOutputGraphInfo = this.isOutputGraphInfo;
+            clone.isRequiredTNOM = this.isRequiredTNOM;
                 Int32 iCloneIndex;
                 Int32 iIndex;
 				Array.Resize(
-                    ref cloe.input,
+                    ref clone.input,
 					this.input.Length
 				);
 				for (
@@ -370,7 +369,7 @@ namespace Elmerex.ELRAVO.Common
 					// does not touch the other's. The string elements themselves are shared
 					// references.
 					Array.Resize(
-                        ref cloe.input[iIndex],
+                        ref clone.input[iIndex],
 						this.input[iIndex].Length
 					);
 					for (
@@ -380,7 +379,7 @@ namespace Elmerex.ELRAVO.Common
                                  .Length);
                         iCloneIndex++
 					) {
-						cloe
+						clone
 							.input
 							[iIndex]
 							[iCloneIndex]
@@ -389,7 +388,7 @@ namespace Elmerex.ELRAVO.Common
 					}
 				}
 				Array.Resize(
-                    ref cloe.output,
+                    ref clone.output,
 					this.output.Length
 				);
 				for (iIndex = 0;
@@ -397,7 +396,7 @@ namespace Elmerex.ELRAVO.Common
 					iIndex++
 				) {
 					Array.Resize(
-                        ref cloe.output[iIndex],
+                        ref clone.output[iIndex],
 						this.output[iIndex].Length
 					);
 					for (
@@ -407,7 +406,7 @@ namespace Elmerex.ELRAVO.Common
                                  .Length);
                         iCloneIndex++
 					) {
-						cloe
+						clone
 							.output
 							[iIndex]
 							[iCloneIndex]
@@ -416,7 +415,7 @@ namespace Elmerex.ELRAVO.Common
 					}
 				}
 				Array.Resize(
-                    ref cloe.constant,
+                    ref clone.constant,
 					this.constant.Length
 				);
 				for (iIndex = 0;
@@ -424,7 +423,7 @@ namespace Elmerex.ELRAVO.Common
 					iIndex++
 				) {
 					Array.Resize(
-                        ref cloe.constant[iIndex],
+                        ref clone.constant[iIndex],
 						this.constant[iIndex].Length
 					);
 					for (
@@ -434,7 +433,7 @@ namespace Elmerex.ELRAVO.Common
                                  .Length);
                         iCloneIndex++
 					) {
-						cloe
+						clone
 							.constant
 							[iIndex]
 							[iCloneIndex]
@@ -444,7 +443,7 @@ namespace Elmerex.ELRAVO.Common
 								[iCloneIndex];
 					}
 				}
-			return cloe;
+			return clone;
         }
         /// <summary>
         /// Named in lower case, so it does not override Object.ToString and must be called
@@ -531,7 +530,6 @@ namespace Elmerex.ELRAVO.Common
         /// disposing is true when the call comes through Dispose(). The class declares no
         /// finalizer, so the false branch runs only if a derived class passes false.
         /// </summary>
-        [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(
             Boolean disposing
         ) {
