@@ -69,7 +69,7 @@ public class RXGenerator : IDisposable
         // 改行で配列を分割
         String[] data = rxString.Split('\n');
 
-        String[] idx;
+        String[] fields;
         // Stays -1 until the first DEVICE line; every other key writes through
         // rxGraphInfoList[deviceIndex], so the file must start with a DEVICE line before any other
         // recognised key.
@@ -78,13 +78,13 @@ public class RXGenerator : IDisposable
         // fewer than two fields, such as blank lines, are skipped.
         foreach (String elem in data)
         {
-            idx = elem.Split('\t');
-            if (idx.Length >= 2)
+            fields = elem.Split('\t');
+            if (fields.Length >= 2)
             {
                 // Each DEVICE line opens a new record, and all keys up to the next DEVICE line
                 // apply to it. The same device name can therefore own many records, one per graph,
                 // while deviceList keeps the name once.
-                if (idx[0].Equals("DEVICE"))
+                if (fields[0].Equals("DEVICE"))
                 {
                     // Device グラフ情報管理リストに追加
                     Array.Resize(ref rxGraphInfoList, rxGraphInfoList.Length + 1);
@@ -92,7 +92,7 @@ public class RXGenerator : IDisposable
                     rxGraphInfoList[deviceIndex] = new RXGraphInfo();
 
                     // デフォルトで全グラフの振れ幅をだす
-                    rxGraphInfoList[deviceIndex].setDeviceName(idx[1]);
+                    rxGraphInfoList[deviceIndex].setDeviceName(fields[1]);
                     // By default both the TNOM header line and the graph scale info are written;
                     // RDMTNOMON or RDMGRAPHINFOON set to false later in the same block turn them
                     // off.
@@ -100,72 +100,72 @@ public class RXGenerator : IDisposable
                     rxGraphInfoList[deviceIndex].setOutputGraphInfo(true);
 
                     // デバイスリストへの追加
-                    addNewDevice(idx[1]);
+                    addNewDevice(fields[1]);
                 }
-                else if (idx[0].Equals("OP"))
+                else if (fields[0].Equals("OP"))
                 {
                     // Only the exact value "required" marks the record; any other OP value leaves
                     // it unchanged.
-                    if (idx[1].Equals("required"))
+                    if (fields[1].Equals("required"))
                     {
                         rxGraphInfoList[deviceIndex].setRequired(true);
                     }
                 }
-                else if (idx[0].Equals("RDMTNOMON"))
+                else if (fields[0].Equals("RDMTNOMON"))
                 {
-                    if (idx[1].Equals("false"))
+                    if (fields[1].Equals("false"))
                     {
                         rxGraphInfoList[deviceIndex].setOutputTNOM(false);
                     }
                 }
-                else if (idx[0].Equals("RDMGRAPHINFOON"))
+                else if (fields[0].Equals("RDMGRAPHINFOON"))
                 {
-                    if (idx[1].Equals("false"))
+                    if (fields[1].Equals("false"))
                     {
                         rxGraphInfoList[deviceIndex].setOutputGraphInfo(false);
                     }
                 }
-                else if (idx[0].Equals("REQUIREDTNOM"))
+                else if (fields[0].Equals("REQUIREDTNOM"))
                 {
                     // When set, genRdm lists this graph in its confirmation dialog whenever none
                     // of its second-sweep values equals the project temperature.
-                    if (idx[1].Equals("true"))
+                    if (fields[1].Equals("true"))
                     {
                         rxGraphInfoList[deviceIndex].setRequiredTNOM(true);
                     }
                 }
-                else if (idx[0].Equals("CHAR"))
+                else if (fields[0].Equals("CHAR"))
                 {
-                    rxGraphInfoList[deviceIndex].setGraphName(idx[1]);
+                    rxGraphInfoList[deviceIndex].setGraphName(fields[1]);
                 }
-                else if (idx[0].Equals("PATTERN"))
+                else if (fields[0].Equals("PATTERN"))
                 {
-                    rxGraphInfoList[deviceIndex].setPatternTag(idx[1]);
+                    rxGraphInfoList[deviceIndex].setPatternTag(fields[1]);
                 }
-                else if (idx[0].Equals("TYPE"))
+                else if (fields[0].Equals("TYPE"))
                 {
-                    rxGraphInfoList[deviceIndex].setTypeTag(idx[1]);
+                    rxGraphInfoList[deviceIndex].setTypeTag(fields[1]);
                 }
-                else if (idx[0].Equals("MT"))
+                else if (fields[0].Equals("MT"))
                 {
-                    rxGraphInfoList[deviceIndex].setMeasType(idx[1]);
+                    rxGraphInfoList[deviceIndex].setMeasType(fields[1]);
                 }
-                else if (idx[0].StartsWith("SW"))
+                else if (fields[0].StartsWith("SW"))
                 {
                     // Any key starting with SW is appended as an input in file order. genTeg
                     // treats input 0 as the primary sweep and input 1 as the second sweep, so the
                     // SW lines must appear in that order.
-                    rxGraphInfoList[deviceIndex].addInput(getConditionAry(idx));
+                    rxGraphInfoList[deviceIndex].addInput(getConditionAry(fields));
                 }
-                else if (idx[0].Equals("OUT"))
+                else if (fields[0].Equals("OUT"))
                 {
                     // OUT and CON lines use the same conversion as inputs; genTeg takes the label
                     // of the first OUT entry as the default output column name.
-                    rxGraphInfoList[deviceIndex].addOutput(getConditionAry(idx));
+                    rxGraphInfoList[deviceIndex].addOutput(getConditionAry(fields));
                 }
-                else if (idx[0].Equals("CON"))
+                else if (fields[0].Equals("CON"))
                 {
-                    rxGraphInfoList[deviceIndex].addConstant(getConditionAry(idx));
+                    rxGraphInfoList[deviceIndex].addConstant(getConditionAry(fields));
                 }
             }
         }
@@ -1346,12 +1346,11 @@ public class RXGenerator : IDisposable
         return newGraph;
     }
 /// <summary>Cleans up all resources held by this instance.</summary>
-public void Dispose() { Dispose(true); System.GC.SuppressFinalize((object)this); }
+public void Dispose() { Dispose(true); System.GC.SuppressFinalize(this); }
 /// <summary>Cleans up all managed resources held by this instance.</summary>
 private void disposeManaged() { rxGraphInfoList = null; }
 /// <summary>Cleans up all unmanaged resources held by this instance.</summary>
 private void disposeUnmanaged() { }
 /// <summary>Releases the unmanaged and, optionally, manages resources of this instance.</summary>
-[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 protected virtual void Dispose(bool disposing) { if (disposing) { disposeManaged(); } else { disposeUnmanaged(); } }
 }
