@@ -1914,10 +1914,9 @@ public partial class CGraphData : IDisposable
 		rxConstName = null;
 		rxConstVal = null;
 		rxConstStr = null;
-		IDisposable info = rxInfo;
-		if (info != null)
+		if (rxInfo != null)
 		{
-			info.Dispose();
+			rxInfo.Dispose();
 		}
 	}
 
