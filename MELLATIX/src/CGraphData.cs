@@ -1760,7 +1760,7 @@ public partial class CGraphData : IDisposable
 			{
 				double time = Math.Abs(valuesX[i] / IGG);
 				sb.Append(time.ToString(formatX) + "\t");
-				float gateCurrent = (float)((double)IGG * (double)sign);
+				float gateCurrent = IGG * sign;
 				sb.Append(gateCurrent.ToString(formatX) + "\t");
 				double charge = Math.Abs(valuesX[i]);
 				sb.Append(charge.ToString(formatX) + "\t");
